@@ -1,0 +1,12 @@
+namespace Ixvilix.Construction.Activation.ActCommon
+{
+	/// <summary>
+	/// Selects which row is highlighted after a grid refreshes.
+	/// </summary>
+	public enum HighlightPosition
+	{
+		Keep,
+		First,
+		Last
+	}
+}

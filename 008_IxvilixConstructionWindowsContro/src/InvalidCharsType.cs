@@ -1,0 +1,18 @@
+using System.Windows.Forms;
+using GrapeCity.Win.MultiRow;
+using GrapeCity.Win.Input;
+using GrapeCity.Win.BaseGrid;
+
+namespace Ixvilix.Construction.Windows.Controls
+{
+    /// <summary>
+    /// The flag values combine: Both is WindowsFileName | ExcelSheetName.
+    /// </summary>
+    public enum InvalidCharsType
+    {
+        None = 0,
+        WindowsFileName = 1,
+        ExcelSheetName = 2,
+        Both = 3
+    }
+}

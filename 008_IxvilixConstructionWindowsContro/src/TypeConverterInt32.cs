@@ -1,0 +1,41 @@
+using System;
+using System.ComponentModel;
+using System.Globalization;
+
+namespace Ixvilix.Construction.Windows.Controls
+{
+    /// <summary>
+    /// 数値の変換処理を行います。
+    /// </summary>
+    class TypeConverterInt32 : Int32Converter
+    {
+        /// <summary>
+        /// <paramref name="value"/> のデータ型を他のデータ型に変換します。
+        /// </summary>
+        /// <param name="context">書式情報を制御するコンテキスト情報。</param>
+        /// <param name="culture">カルチャ情報。</param>
+        /// <param name="value">変換されるデータ。</param>
+        /// <param name="destinationType">変換後のデータ型。</param>
+        /// <returns>変換後のデータ。<paramref name="value"/> が <c>null</c> の場合は "(Null)"。</returns>
+        public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
+        {
+            // A null value is shown as "(Null)". Formatting always uses TextAdjuster.Culture,
+            // whatever culture is passed in.
+            return (value == null) ? "(Null)" : base.ConvertTo(context, TextAdjuster.Culture, value, destinationType);
+        }
+
+        /// <summary>
+        /// 指定した値をこのコンバータが変換するデータ型の値に変換します。
+        /// </summary>
+        /// <param name="context">書式情報を制御するコンテキスト情報。</param>
+        /// <param name="culture">カルチャ情報。</param>
+        /// <param name="value">変換されるデータ。</param>
+        /// <returns>変換後のデータ。<paramref name="value"/> が空文字列の場合は <c>null</c>。</returns>
+        public override object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, object value)
+        {
+            // Only a string is accepted; any other type throws on the cast. An empty string gives
+            // null instead of a parse error, so the property can be left unset.
+            return (((string)value) == String.Empty) ? null : base.ConvertFrom(context, TextAdjuster.Culture, value);
+        }
+    }
+}

@@ -1,0 +1,42 @@
+using System;
+using System.ComponentModel;
+using System.Globalization;
+
+namespace Ixvilix.Construction.Windows.Controls
+{
+    /// <summary>
+    /// 文字列の変換処理を行います。
+    /// </summary>
+    class TypeConverterString : StringConverter
+    {
+        /// <summary>
+        /// <paramref name="value"/> のデータ型を他のデータ型に変換します。
+        /// </summary>
+        /// <param name="context">書式情報を制御するコンテキスト情報。</param>
+        /// <param name="culture">カルチャ情報。</param>
+        /// <param name="value">変換されるデータ。</param>
+        /// <param name="destinationType">変換後のデータ型。</param>
+        /// <returns>変換後のデータ。<paramref name="value"/> が <c>null</c> の場合は "(Null)"。</returns>
+        public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
+        {
+            // The culture argument is ignored and TextAdjuster.Culture is always used. A null
+            // value is shown as "(Null)" instead of an empty string.
+            return (value == null) ? "(Null)" : base.ConvertTo(context, TextAdjuster.Culture, value, destinationType);
+        }
+
+        /// <summary>
+        /// 指定した値をこのコンバータが変換するデータ型の値に変換します。
+        /// </summary>
+        /// <param name="context">書式情報を制御するコンテキスト情報。</param>
+        /// <param name="culture">カルチャ情報。</param>
+        /// <param name="value">変換されるデータ。</param>
+        /// <returns>変換後のデータ。<paramref name="value"/> が空文字列の場合は <c>null</c>。</returns>
+        public override object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, object value)
+        {
+            // A non-string value throws InvalidCastException. An empty string becomes null, so
+            // clearing the text clears the property. A null string is not equal to String.Empty
+            // and goes to the base converter.
+            return (((string)value) == String.Empty) ? null : base.ConvertFrom(context, TextAdjuster.Culture, value);
+        }
+    }
+}
