@@ -1,0 +1,11 @@
+using Ixvilix.Construction.Systems.Utility;
+using Xunit;
+
+namespace Ixvilix.Construction.Tests.Utility
+{
+    public class SmokeTests
+    {
+        [Fact]
+        public void Hash() { Assert.NotNull(typeof(SelriniaHash)); }
+    }
+}
