@@ -6,6 +6,6 @@ namespace Ixvilix.Construction.Tests.Utility
     public class SmokeTests
     {
         [Fact]
-        public void Hash() { Assert.NotNull(typeof(SelriniaHash)); }
+        public void Hash() { Assert.Equal("Ixvilix.Construction.Tests", SelriniaAssemblyInfo.EntryAssembly.ProductName); }
     }
 }
