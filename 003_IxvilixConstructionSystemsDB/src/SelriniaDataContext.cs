@@ -365,7 +365,7 @@ namespace Ixvilix.Construction.Systems.DB {
                     message += "［キャンセル］をクリックすると、システムを強制終了します。";
 
                     // The call blocks on a modal dialog, so this method needs a UI thread.
-                    DialogResult dr = SelriniaMessageBox.Show(message, SelriniaMessageBoxStyle.Retry | SelriniaMessageBoxStyle.Cancel);
+                    DialogResult dr = SelriniaMessageBox.Show(message, SelriniaMessageBoxStyle.WarningRetryCancel);
 
                     if (dr == DialogResult.Cancel) {
                         // Cancel rethrows the original SqlException with its stack trace intact,
@@ -403,7 +403,7 @@ namespace Ixvilix.Construction.Systems.DB {
                     message += "暫く待ってから［再試行］をクリックしてください。\n";
                     message += "［キャンセル］をクリックすると、システムを強制終了します。";
 
-                    DialogResult dr = SelriniaMessageBox.Show(message, SelriniaMessageBoxStyle.Retry | SelriniaMessageBoxStyle.Cancel);
+                    DialogResult dr = SelriniaMessageBox.Show(message, SelriniaMessageBoxStyle.WarningRetryCancel);
 
                     if (dr == DialogResult.Cancel) {
                         throw;

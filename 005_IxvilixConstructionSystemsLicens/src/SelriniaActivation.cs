@@ -608,7 +608,7 @@ namespace Ixvilix.Construction.Systems.License
             SelriniaFolder.CreateFolder(TargetDirectory);
 
             //ライセンスファイルの暗号化
-            string text = SelriniaCrypt.Encrypt(SelriniaCrypt.CryptType.AES_128, LicenseFileCryptKey, license.ToString());
+            string text = SelriniaCrypt.Encrypt(SelriniaCrypt.CryptType.AES, LicenseFileCryptKey, license.ToString());
 
             //ライセンスファイルの書き込み
             StreamWriter sw = new StreamWriter(filePath, false, System.Text.Encoding.ASCII);
@@ -634,7 +634,7 @@ namespace Ixvilix.Construction.Systems.License
             sr.Dispose();
 
             //ライセンス情報の複合化
-            string normalText = SelriniaCrypt.Decrypt(SelriniaCrypt.CryptType.AES_128, LicenseFileCryptKey, text);
+            string normalText = SelriniaCrypt.Decrypt(SelriniaCrypt.CryptType.AES, LicenseFileCryptKey, text);
 
             return new SelriniaLicenseFile(normalText);
         }
@@ -650,7 +650,7 @@ namespace Ixvilix.Construction.Systems.License
             SelriniaFolder.CreateFolder(TargetDirectory);
 
             //ライセンスファイルの暗号化
-            string text = SelriniaCrypt.Encrypt(SelriniaCrypt.CryptType.AES_128, LicenseInfoCryptKey, licenseInfo.ToString());
+            string text = SelriniaCrypt.Encrypt(SelriniaCrypt.CryptType.AES, LicenseInfoCryptKey, licenseInfo.ToString());
 
             //ライセンスファイルの書き込み
             StreamWriter sw = new StreamWriter(filePath, false, System.Text.Encoding.ASCII);
@@ -674,7 +674,7 @@ namespace Ixvilix.Construction.Systems.License
             sr.Dispose();
 
             //ライセンスの複合化
-            string normalText = SelriniaCrypt.Decrypt(SelriniaCrypt.CryptType.AES_128, LicenseInfoCryptKey, text);
+            string normalText = SelriniaCrypt.Decrypt(SelriniaCrypt.CryptType.AES, LicenseInfoCryptKey, text);
 
             return new SelriniaLicenseInfo(normalText);
         }
@@ -733,8 +733,8 @@ namespace Ixvilix.Construction.Systems.License
             string hardwareKey2 = licenseInfo.BaseBoardManufacturer + licenseInfo.BaseBoardProduct + licenseInfo.BaseBoardSerialNumber + licenseInfo.ComputerManufacturer + licenseInfo.ComputerModel;
             
             
-            licenseInfo.HardwareHash = SelriniaHash.GetHash(SelriniaHash.HashType.SHA512, HardwareHashKey, hardwareKey1) + "||"
-                                     + SelriniaHash.GetHash(SelriniaHash.HashType.SHA512, HardwareHashKey, hardwareKey2);
+            licenseInfo.HardwareHash = SelriniaHash.GetHash(SelriniaHash.HashType.MACSHA1_512, HardwareHashKey, hardwareKey1) + "||"
+                                     + SelriniaHash.GetHash(SelriniaHash.HashType.MACSHA1_512, HardwareHashKey, hardwareKey2);
 
             return licenseInfo;
         }
@@ -772,7 +772,7 @@ namespace Ixvilix.Construction.Systems.License
         /// <returns></returns>
         public static string CreateLicenseHash(SelriniaLicenseFile license)
         {
-            string hashString = SelriniaHash.GetHash(SelriniaHash.HashType.SHA512, LicenseHashKey, license.ToString());
+            string hashString = SelriniaHash.GetHash(SelriniaHash.HashType.MACSHA1_512, LicenseHashKey, license.ToString());
 
             return hashString;
         }
@@ -812,7 +812,7 @@ namespace Ixvilix.Construction.Systems.License
         /// <returns></returns>
         public static string EncryptRequestLicense(SelriniaLicenseFile license)
         {
-            return SelriniaCrypt.Encrypt(SelriniaCrypt.CryptType.AES_128, ConnectionCryptKey, license.ToString());
+            return SelriniaCrypt.Encrypt(SelriniaCrypt.CryptType.AES, ConnectionCryptKey, license.ToString());
         }
 
 
@@ -823,7 +823,7 @@ namespace Ixvilix.Construction.Systems.License
         /// <returns></returns>
         public static SelriniaLicenseFile DecryptResponseLicense(string license)
         {
-            return new SelriniaLicenseFile(SelriniaCrypt.Decrypt(SelriniaCrypt.CryptType.AES_128, ConnectionCryptKey, license));
+            return new SelriniaLicenseFile(SelriniaCrypt.Decrypt(SelriniaCrypt.CryptType.AES, ConnectionCryptKey, license));
         }
 
         /// <summary>

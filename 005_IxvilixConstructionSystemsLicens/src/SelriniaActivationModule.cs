@@ -80,7 +80,7 @@ namespace Ixvilix.Construction.Systems.License
 
             //----------------------------------------------------------
             // エラー
-            if (err != SelriniaActivation.ErrorCode.正常終了)
+            if (err != SelriniaActivation.ErrorCode.CHECK_OK)
             {
                 ret = false;
                 // Any code other than normal completion blocks startup with a modal error box; the
