@@ -1,7 +1,4 @@
 using System.Windows.Forms;
-using GrapeCity.Win.MultiRow;
-using GrapeCity.Win.Input;
-using GrapeCity.Win.BaseGrid;
 
 namespace Ixvilix.Construction.Windows.Controls
 {

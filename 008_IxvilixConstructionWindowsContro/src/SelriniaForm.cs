@@ -471,7 +471,7 @@ namespace Ixvilix.Construction.Windows.Controls
         {
             // For SelriniaSheet and SelriniaTabControl, the current scroll position is returned, so focusing
             // them does not make the form jump.
-            if (activeControl is SelriniaSheet || activeControl is SelriniaTabControl)
+            if (activeControl is SelriniaTabControl)
             {
                 return this.AutoScrollPosition;
             }

@@ -358,7 +358,7 @@ namespace Ixvilix.Construction.Windows.Controls
         /// </summary>
         protected override Point ScrollToControl(Control activeControl)
         {
-            if (activeControl is SelriniaSheet || activeControl is SelriniaTabControl)
+            if (activeControl is SelriniaTabControl)
             {
                 return this.AutoScrollPosition;
             }

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.Drawing;
 using System.Windows.Forms;
-using Ixvilix.Construction.Windows.Controls.Structure;
 using Ixvilix.Construction.Windows.Drawing;
 using System.Collections.Generic;
 
@@ -252,7 +251,7 @@ namespace Ixvilix.Construction.Windows.Controls
             this.Image = new Bitmap(this.ClientSize.Width, this.ClientSize.Height);
             this._baseGraphics = System.Drawing.Graphics.FromImage(this.Image);
             SelriniaCoordInfo _coordInfo = new SelriniaCoordInfo(Image.Size);
-            this._graphics = new SelriniaGraphics(this._baseGraphics, SelriniaGraphics.DeviceType.View, _coordInfo);
+            this._graphics = new SelriniaGraphics(this._baseGraphics, SelriniaGraphics.DeviceType.Video, _coordInfo);
         }
 
         /// <summary>

@@ -136,7 +136,7 @@ namespace Ixvilix.Construction.Windows.Controls
         protected override Point ScrollToControl(Control activeControl)
         {
             //表示中のタブを戻すのを防ぐ
-            if (activeControl is SelriniaSheet || activeControl is SelriniaTabControl)
+            if (activeControl is SelriniaTabControl)
             {
                 return AutoScrollPosition;
             }

@@ -99,7 +99,7 @@ namespace Ixvilix.Construction.Windows.Controls
         /// <para>
         /// 印刷例：
         /// <code>
-        /// var grp = new SelriniaGraphics(e.Graphics, e.PageBounds, SelriniaGraphics.DeviceType.GraphicsPrinterDocument);
+        /// var grp = new SelriniaGraphics(e.Graphics, e.PageBounds, SelriniaGraphics.DeviceType.Printer);
         /// </code>
         /// </para>
         /// </remarks>
@@ -346,7 +346,7 @@ namespace Ixvilix.Construction.Windows.Controls
             SelriniaCoordInfo coordInfo = new SelriniaCoordInfo(e.MarginBounds.Size, gridSize);
             // A new SelriniaGraphics is built before base.OnPrintPage, so PrintPage handlers read this
             // page's surface through the Graphics property.
-            _graphics = new SelriniaGraphics(e.Graphics, SelriniaGraphics.DeviceType.GraphicsPrinterDocument, coordInfo);
+            _graphics = new SelriniaGraphics(e.Graphics, SelriniaGraphics.DeviceType.Printer, coordInfo);
             base.OnPrintPage(e);
 
             // A cancelled page is not counted, so PrintPageCount includes only pages that were
