@@ -261,7 +261,7 @@ namespace Ixvilix.Construction.Systems.Updater {
             List<string> findData = (
                 from row in _versionCsv
                 where row.Count >= 6 && row[0] == _sourceName && _sourceVersion >= new Version(row[1]) && _sourceVersion <= new Version(row[2])
-                orderby row[3] descending
+                orderby new Version(row[3]) descending
                 select row).FirstOrDefault();
 
             if (findData != null) {
