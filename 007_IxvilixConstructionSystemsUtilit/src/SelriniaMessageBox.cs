@@ -20,46 +20,11 @@ namespace Ixvilix.Construction.Systems.Utility
             // 基本キャプション
             string caption = SelriniaAssemblyInfo.EntryAssembly.ProductName;
 
-            // ボタンの設定
-            MessageBoxButtons messageButton;
-            switch (style)
-            {
-                case SelriniaMessageBoxStyle.WarningOKCancel:
-                case SelriniaMessageBoxStyle.InformationOKCancel:
-                    messageButton = MessageBoxButtons.OKCancel;
-                    break;
-                case SelriniaMessageBoxStyle.WarningYesNoCancel:
-                    messageButton = MessageBoxButtons.YesNoCancel;
-                    break;
-                case SelriniaMessageBoxStyle.WarningRetryCancel:
-                    messageButton = MessageBoxButtons.RetryCancel;
-                    break;
-                default:
-                    messageButton = MessageBoxButtons.OK;
-                    break;
-            }
+            // ボタンの設定（値の一の位）
+            MessageBoxButtons messageButton = (MessageBoxButtons)((int)style % 10);
 
-            // アイコンの設定
-            MessageBoxIcon messageIcon;
-            switch (style)
-            {
-                case SelriniaMessageBoxStyle.Error:
-                    messageIcon = MessageBoxIcon.Hand;
-                    break;
-                case SelriniaMessageBoxStyle.Warning:
-                case SelriniaMessageBoxStyle.WarningOKCancel:
-                case SelriniaMessageBoxStyle.WarningYesNoCancel:
-                case SelriniaMessageBoxStyle.WarningRetryCancel:
-                    messageIcon = MessageBoxIcon.Exclamation;
-                    break;
-                case SelriniaMessageBoxStyle.Information:
-                case SelriniaMessageBoxStyle.InformationOKCancel:
-                    messageIcon = MessageBoxIcon.Asterisk;
-                    break;
-                default:
-                    messageIcon = MessageBoxIcon.None;
-                    break;
-            }
+            // アイコンの設定（値の十の位以上）
+            MessageBoxIcon messageIcon = (MessageBoxIcon)((int)style / 10);
 
             // 初期ボタンの設定
             MessageBoxDefaultButton defaultButton;
