@@ -17,6 +17,9 @@ namespace Ixvilix.Construction.Activation.ActClient {
 
             try {
 
+                // Under Mono a WCF call made on the UI thread sometimes waits out its whole timeout while Windows
+                // Forms' SynchronizationContext is installed there, so none is installed.
+                if (Environment.OSVersion.Platform == PlatformID.Unix) WindowsFormsSynchronizationContext.AutoInstall = false;
                 Application.EnableVisualStyles();
                 Application.SetCompatibleTextRenderingDefault(false);
                 // Registered before any other startup step so exceptions on the UI thread during
@@ -73,6 +76,9 @@ namespace Ixvilix.Construction.Activation.ActClient {
         /// start again.
         /// </summary>
         private static bool InitApplicationEnvironment() {
+            // Mono (Unix) has no Windows event-log sources, NTFS rights for BUILTIN\Users or an
+            // elevated restart, so the first-run preparation cannot run there and is skipped.
+            if (Environment.OSVersion.Platform == PlatformID.Unix) return true;
             bool ret = true;
             if (!SelriniaDiagnostics.CheckAppEnvironmentOK()) {
                 ret = false;

@@ -429,7 +429,7 @@ namespace Ixvilix.Construction.Activation.ActClient
             this.txtComment.Font = new System.Drawing.Font("ＭＳ ゴシック", 10.5F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.txtComment.ImeMode = System.Windows.Forms.ImeMode.On;
             this.txtComment.InputLength = 10;
-            this.txtComment.InvalidCharsType = Ixvilix.Construction.Windows.Controls.InvalidCharsType.FileName;
+            this.txtComment.InvalidCharsType = Ixvilix.Construction.Windows.Controls.InvalidCharsType.WindowsFileName;
             this.txtComment.Location = new System.Drawing.Point(120, 104);
             this.txtComment.Name = "txtComment";
             this.txtComment.Size = new System.Drawing.Size(80, 24);

@@ -341,7 +341,7 @@ namespace Ixvilix.Construction.Activation.ActClient
             // ライセンスサーバに依頼
             DoActivationRequest launchRequest = new DoActivationRequest();
             launchRequest.Body = new DoActivationRequestBody();
-            launchRequest.Body.request = new ServerRequest();
+            launchRequest.Body.request = new ActServer.ServerRequest();
             // The licence is encrypted before it is put in the request.
             launchRequest.Body.request.LicenseFile = SelriniaActivation.EncryptRequestLicense(_licenseFile);
 
@@ -366,7 +366,7 @@ namespace Ixvilix.Construction.Activation.ActClient
             DoActivationResponse response = client.DoActivation(launchRequest);
 
             // サーバの応答に結果がなければエラー
-            if (response.Body.DoActivationResult.ErrorCode == ErrorCode.Success)
+            if (response.Body.DoActivationResult.ErrorCode == ErrorCode.CHECK_OK)
             {
                 // サーバからの応答を復号化
                 resneseLicense = SelriniaActivation.DecryptResponseLicense(response.Body.DoActivationResult.LicenseFile);
@@ -374,7 +374,7 @@ namespace Ixvilix.Construction.Activation.ActClient
                 // ライセンス情報取得後、実行環境設定
                 SelriniaActivation.ErrorCode errorCode = SelriniaActivation.UpdateLicenseEnvironment(resneseLicense.PackageAsmName, resneseLicense);
 
-                if (errorCode == SelriniaActivation.ErrorCode.Success)
+                if (errorCode == SelriniaActivation.ErrorCode.CHECK_OK)
                 {
                     _licenseFile = resneseLicense;
 
@@ -413,7 +413,7 @@ namespace Ixvilix.Construction.Activation.ActClient
                         _licenseFile = resneseLicense;
                     }
                 }
-                else if (errorCode != SelriniaActivation.ErrorCode.Success)
+                else if (errorCode != SelriniaActivation.ErrorCode.CHECK_OK)
                 {
                     SelriniaMessageBox.Show("名称【" + _licenseFile.PackageName + "】\r\nキー【" + _licenseFile.ProductKeyCode + "】\r\n" + SelriniaActivation.GetErrorMessage(errorCode), SelriniaMessageBoxStyle.OKOnly | SelriniaMessageBoxStyle.Error);
                     returnValue = false;
@@ -575,6 +575,7 @@ namespace Ixvilix.Construction.Activation.ActClient
                     if (_productKeyCodeList.Count(row => row == cboProductKeyCode.Text) > 0)
                     {
                         dr = SelriniaMessageBox.Show("入力したプロダクトキーは既に一覧に存在します。上書きしてもよろしいですか？\n※一覧のライセンスは削除されます。", SelriniaMessageBoxStyle.YesNo | SelriniaMessageBoxStyle.Question);
+                        if (dr == DialogResult.Yes) dr = DialogResult.OK;
                     }
                 }
             }

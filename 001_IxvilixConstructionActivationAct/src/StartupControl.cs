@@ -174,7 +174,7 @@ namespace Ixvilix.Construction.Activation.ActClient
 				Ixvilix.Construction.Activation.ActClient.ActServer.GetServerTimeResponse
 					getServerTimeResponse = activationService1Client.GetServerTime(
 					getServerTimeRequest);
-				DateTime serverTime = getServerTimeResponse.GetServerTimeResult;
+				DateTime? serverTime = getServerTimeResponse.GetServerTimeResult;
 			}
 			catch (Exception ex)
 			{
