@@ -16,4 +16,4 @@ trap 'kill $(cat "$run/chronyd.pid") 2>/dev/null || true' EXIT
 mkdir -p "$run/eventlog"
 export MONO_IOMAP=all MONO_EVENTLOG_TYPE="local:$run/eventlog"
 cd tests/bin/Debug/net48
-xvfb-run -a mono Ixvilix.Construction.Tests.exe ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe -parallel none
+timeout 1800 xvfb-run -a mono Ixvilix.Construction.Tests.exe ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe -parallel none

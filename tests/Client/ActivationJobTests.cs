@@ -31,7 +31,7 @@ namespace Ixvilix.Construction.Tests.Client
 
         public ActivationJobTests()
         {
-            relay = new HttpRelay(server.Uri, new Uri(ClientProfile.DeadUri()).Port);
+            relay = new HttpRelay(server.Uri);
             AppSettingsClient.ProFile.Apps.SiteUriString = relay.Uri.ToString();
             AppSettingsClient.ProFile.User.CampanyName = "テスト建設";
             AppSettingsClient.ProFile.User.Person = "山田";
@@ -234,6 +234,7 @@ namespace Ixvilix.Construction.Tests.Client
                 ListView list = ClientProfile.Field<ListView>(form, "lvwLicense");
                 if (list.Items.Count > 0) list.Items[0].Selected = true;
                 ClientProfile.Field<Button>(form, button).PerformClick();
+                Assert.Null(answer.Thrown);
                 listed = list.Items.Cast<ListViewItem>().Select(item => item.SubItems[1].Text).ToArray();
                 return answer.Messages;
             }

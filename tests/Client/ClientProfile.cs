@@ -1,8 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -38,11 +36,7 @@ namespace Ixvilix.Construction.Tests.Client
         /// <summary>A site URI on 127.0.0.1 at a port where nothing listens.</summary>
         public static string DeadUri()
         {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            return "http://127.0.0.1:" + port + "/ActivationService1.asmx";
+            return "http://127.0.0.1:" + LocalServer.FreePort() + "/ActivationService1.asmx";
         }
 
         /// <summary>A control (or other field) of a form by its designer name.</summary>

@@ -8,8 +8,8 @@ using System.Threading;
 namespace Ixvilix.Construction.Tests.Shared
 {
     /// <summary>
-    /// An HTTP relay on 127.0.0.1 in front of a server (e.g. the licence-server stand-in): it forwards each POST as it
-    /// came and keeps its body, so a test sees what the code under test sent. Point the code at Uri.
+    /// An HTTP relay on 127.0.0.1 at a free port in front of a server (e.g. the licence-server stand-in): it forwards
+    /// each POST as it came and keeps its body, so a test sees what the code under test sent. Point the code at Uri.
     /// </summary>
     public sealed class HttpRelay : IDisposable
     {
@@ -18,8 +18,9 @@ namespace Ixvilix.Construction.Tests.Shared
         private readonly Uri target;
         private readonly Thread thread;
 
-        public HttpRelay(Uri target, int port)
+        public HttpRelay(Uri target)
         {
+            int port = LocalServer.FreePort();
             this.target = target;
             Uri = new Uri("http://127.0.0.1:" + port + target.PathAndQuery);
             listener.Prefixes.Add("http://127.0.0.1:" + port + "/");

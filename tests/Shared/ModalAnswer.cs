@@ -11,7 +11,7 @@ namespace Ixvilix.Construction.Tests
     /// (it ticks inside their modal loops). Each answer is one of:
     /// a DialogResult for a message box (the button of that name is pressed; a box without it is closed and its
     /// Answered is false); a string for a file dialog (the name is typed and its Open/Save button pressed);
-    /// an Action&lt;Form&gt; for any other modal form (run on it once, posted to its own loop).
+    /// an Action&lt;Form&gt; for any other modal form (run on it once, posted to its own loop; see Thrown).
     /// When the answers run out, a message box or dialog is closed with Cancel. Every message box is recorded.
     /// Usage: using (var answers = new ModalAnswer(DialogResult.Yes)) { code(); } then read answers.Messages.
     /// Under Mono, MessageBox and the file dialogs are managed forms whose parts are read by reflection.
@@ -32,6 +32,9 @@ namespace Ixvilix.Construction.Tests
         private readonly Timer timer = new Timer { Interval = 50 };
 
         public List<Message> Messages { get; private set; }
+
+        /// <summary>What an Action&lt;Form&gt; answer threw (its form is then closed with Cancel), or null.</summary>
+        public Exception Thrown { get; private set; }
 
         public ModalAnswer(params object[] answers)
         {
@@ -69,7 +72,18 @@ namespace Ixvilix.Construction.Tests
                 else if (answer is Action<Form>)
                 {
                     Action<Form> action = (Action<Form>)answer;
-                    form.BeginInvoke((MethodInvoker)delegate { action(form); });
+                    form.BeginInvoke((MethodInvoker)delegate
+                    {
+                        try
+                        {
+                            action(form);
+                        }
+                        catch (Exception e)
+                        {
+                            Thrown = e;
+                            form.DialogResult = DialogResult.Cancel;
+                        }
+                    });
                 }
                 else
                 {
