@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Windows.Forms;
 using ActivationServer;
 using Ixvilix.Construction.Activation.ActClient;
@@ -5,9 +6,43 @@ using Xunit;
 
 namespace Ixvilix.Construction.Tests.Client
 {
-    /// <summary>P1: the profile load and the splash's first server call.</summary>
+    /// <summary>P1: the program's start, the profile load and the splash's first server call.</summary>
     public class StartTests
     {
+        [Fact]
+        public void MainLoadsTheProfileShowsTheSplashAndRunsTheMainWindow()
+        {
+            const string failure = "起動時初回通信エラー";
+            using (new ClientProfile())
+            using (ActivationServerStub server = ActivationServerStub.Start(0))
+            using (Timer timer = new Timer { Interval = 50 })
+            using (ModalAnswer answers = new ModalAnswer())
+            {
+                int failures = ClientProfile.EventLogCount(failure);
+                AppSettingsClient.ProFile.Apps.SiteUriString = server.Uri.ToString();
+                AppSettingsClient.ProFile.Apps.ViewType = 2;
+                AppSettingsClient.SaveProFile();
+                // Only what Main loads from the file reaches the stand-in and shows the view type's buttons.
+                AppSettingsClient.ProFile.Apps.SiteUriString = ClientProfile.DeadUri();
+                AppSettingsClient.ProFile.Apps.ViewType = 1;
+                string[] shown = null;
+                timer.Tick += delegate
+                {
+                    Form main = Application.OpenForms.Cast<Form>().FirstOrDefault(form => form is AppMainFormClient && form.Visible);
+                    if (main == null) return;
+                    shown = main.Controls.Find("pnlButtons", false)[0].Controls.Cast<Control>().Where(c => c.Visible).Select(c => c.Name).ToArray();
+                    main.Close();
+                };
+                timer.Start();
+
+                typeof(AppSettingsClient).Assembly.EntryPoint.Invoke(null, null);
+
+                Assert.Empty(answers.Messages);
+                Assert.Equal(new[] { "btnExport", "btnInstall", "btnSetting" }, shown);
+                Assert.Equal(failures, ClientProfile.EventLogCount(failure));
+            }
+        }
+
         [Fact]
         public void ProfileStartsWithDefaultsAndKeepsWhatIsSaved()
         {
@@ -37,18 +72,12 @@ namespace Ixvilix.Construction.Tests.Client
         }
 
         [Fact]
-        public void SplashMakesTheFirstServerCallAtTheProfilesSite()
+        public void SplashLogsAFailedFirstCallAndGoesOn()
         {
             const string failure = "起動時初回通信エラー";
             using (new ClientProfile())
-            using (ActivationServerStub server = ActivationServerStub.Start(0))
             {
                 int failures = ClientProfile.EventLogCount(failure);
-                AppSettingsClient.ProFile.Apps.SiteUriString = server.Uri.ToString();
-                SplashScreen.ShowSplash();
-                Assert.Equal(failures, ClientProfile.EventLogCount(failure));
-
-                // Nothing listens there: the failed call is logged and startup goes on.
                 AppSettingsClient.ProFile.Apps.SiteUriString = ClientProfile.DeadUri();
                 SplashScreen.ShowSplash();
                 Assert.Equal(failures + 1, ClientProfile.EventLogCount(failure));
