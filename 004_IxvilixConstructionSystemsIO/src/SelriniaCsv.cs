@@ -223,7 +223,7 @@ namespace Ixvilix.Construction.Systems.IO
 
                         if (index2 < 0) {
                             // An unclosed quote runs to the end of the text.
-                            index2 = csvString.Length - 1;
+                            csvString += "\""; index2 = csvString.Length - 1;
                         }
                         if (index2 + 1 == csvString.Length || csvString[index2 + 1] != Convert.ToChar("\"")) {
                             break;  // “の場合は終端

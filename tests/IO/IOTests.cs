@@ -54,6 +54,7 @@ namespace Ixvilix.Construction.Tests.IO
             Assert.Equal(Rows(new[] { "x", "y" }, new[] { "z" }), SelriniaCsv.ToCsvList("  x  ,y\r\nz\r\n\r\n")); // edges trimmed
             Assert.Equal(Rows(new[] { "a", null, "b" }), SelriniaCsv.ToCsvList("a,,b", true));                  // empty to null
             Assert.Equal(Rows(new[] { "a", "b" }), SelriniaCsv.ToCsvList("\"a\"junk,b"));                      // after the quote: dropped
+            Assert.Equal(Rows(new[] { "x", "a,b" }), SelriniaCsv.ToCsvList("x,\"a,b"));                       // unclosed: to the end
             Assert.Equal("a,,b\r\n", SelriniaCsv.ToCsvString(Rows(new[] { "a", null, "b" }), true));
             Assert.Equal("a,b\r\n", SelriniaCsv.ToCsvString(Rows(new[] { "a", null, "b" })));                 // null cell left out
             Assert.Null(SelriniaCsv.ToCsvList(null));
