@@ -390,9 +390,9 @@ namespace Ixvilix.Construction.Windows.Controls
             // Single-line text is trimmed by InputLength only; multiline text is trimmed per line
             // and by line count too.
             if ( !Multiline ) {
-                val = TextAdjuster.ToString( val, _inputLength );
+                val = TextAdjuster.ToString( val, _inputLength == 0 ? int.MaxValue : _inputLength );
             } else {
-                val = TextAdjuster.ToString( val, _inputLength, _inputLineCount );
+                val = TextAdjuster.ToString( val, _inputLength == 0 ? int.MaxValue : _inputLength, _inputLineCount == 0 ? int.MaxValue : _inputLineCount );
             }
 
             string newValue;

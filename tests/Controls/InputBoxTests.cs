@@ -34,6 +34,22 @@ namespace Ixvilix.Construction.Tests.Controls
         }
 
         [Theory]
+        [InlineData(false, "frame1")]
+        [InlineData(true, "frame1\r\n二行目")]
+        public void C3_TextBoxWithDefaultLimitsKeepsWhatIsTyped(bool multiline, string typed)
+        {
+            SelriniaTextBox box = new SelriniaTextBox { Multiline = multiline };
+            using (ControlHost host = new ControlHost(box))
+            {
+                host.Enter(box);
+                UserInput.Type(box, typed.Replace("\n", ""));
+                host.Leave();
+
+                Assert.Equal(typed, box.Value);
+            }
+        }
+
+        [Theory]
         [InlineData(true, null)]
         [InlineData(false, "前の値")]
         public void C3_TextBoxClearedByTheUserIsNullOrItsLastValue(bool acceptsNull, string expected)
