@@ -57,7 +57,7 @@ namespace Ixvilix.Construction.Activation.ActClient {
 		private void SaveScreen() {
 			AppSettingsClient.ProFile.Apps.ExportFilePath = this.txtExportFilePath.Value;
 			AppSettingsClient.ProFile.Apps.SiteUriString = this.txtSiteUri.Value;
-			// Nullable.Value throws if the box is empty; casting to int drops any fraction.
+			// CheckValidity has refused an empty box; casting to int drops any fraction.
 			AppSettingsClient.ProFile.Apps.TimeOutSeconds = (int)this.numTimeOutSeconds.Value.Value;
 			AppSettingsClient.ProFile.Apps.ViewType = this.rdoViewType.Value.Value;
 
@@ -101,6 +101,14 @@ namespace Ixvilix.Construction.Activation.ActClient {
 			if (valid) {
 				if (string.IsNullOrEmpty(this.txtExportFilePath.Value)) {
 					SelriniaMessageBox.Show("環境設定タブの既定フォルダが入力されていません。", SelriniaMessageBoxStyle.Exclamation);
+					valid = false;
+				}
+			}
+
+			// 'タイムアウト' のチェック
+			if (valid) {
+				if (this.numTimeOutSeconds.Value == null) {
+					SelriniaMessageBox.Show("CommunicationタブのHTTPタイムアウト（秒）が入力されていません。", SelriniaMessageBoxStyle.Exclamation);
 					valid = false;
 				}
 			}

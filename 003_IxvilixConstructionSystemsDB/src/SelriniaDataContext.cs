@@ -95,7 +95,7 @@ namespace Ixvilix.Construction.Systems.DB {
                 System.Threading.Thread.Sleep(1000);
                 counter++;
                 if (counter <= timeOutSecound) continue;
-                // When the exception is thrown, dc is not disposed.
+                dc.Dispose();
                 throw new Exception("データベースの接続が確立できませんでした。");
             }
 

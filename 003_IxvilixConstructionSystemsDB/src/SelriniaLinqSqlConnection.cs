@@ -98,6 +98,7 @@ namespace Ixvilix.Construction.Systems.DB {
             // context is replaced.
             if (this._transactionScope != null) {
                 this._transactionScope.Dispose();
+                this._transactionScope = null;
             }
             if (this._context != null) {
                 this._context.Dispose();
@@ -114,11 +115,12 @@ namespace Ixvilix.Construction.Systems.DB {
 
             if (this._transactionScope != null) {
                 this._transactionScope.Dispose();
+                this._transactionScope = null;
             }
 
-            // The context is disposed without a null check, so calling Dispose twice, or after the
-            // default constructor, throws.
-            _context.Dispose();
+            if (_context != null) {
+                _context.Dispose();
+            }
             _context = null;
         }
 
@@ -217,10 +219,10 @@ namespace Ixvilix.Construction.Systems.DB {
             catch (ChangeConflictException) {
                 // 競合箇所を指定のモードで解決する
                 foreach (ObjectChangeConflict occ in _context.ChangeConflicts) {
-                    // The resolved values are not submitted again here, so the caller must call
-                    // SubmitChanges again to write them.
                     occ.Resolve(refreshMode);
                 }
+                // 解決した値を再度コミットする
+                _context.SubmitChanges();
             }
         }
 

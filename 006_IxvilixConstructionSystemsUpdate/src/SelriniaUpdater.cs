@@ -180,7 +180,7 @@ namespace Ixvilix.Construction.Systems.Updater {
         /// <summary>
         /// バージョンデータを取りに行くWebサーバのURI
         /// </summary>
-        private Uri _checkServerUri = new Uri("http://updates.example/version/newversion.txt");
+        private Uri _checkServerUri = new Uri("https://updates.example/version/newversion.txt");
 
         /// <summary>
         /// バージョンデータを取りに行くローカルファイル
@@ -214,7 +214,13 @@ namespace Ixvilix.Construction.Systems.Updater {
                 try {
                     _webClient = new WebClient();
                     checkData = _webClient.DownloadString(_checkServerUri);
-                } catch { }
+                } catch {
+                } finally {
+                    if (_webClient != null) {
+                        _webClient.Dispose();
+                    }
+                    _webClient = null;
+                }
 
                 if (!string.IsNullOrEmpty(checkData)) {
                     result = true;
@@ -242,6 +248,9 @@ namespace Ixvilix.Construction.Systems.Updater {
                     streamReader.Dispose();
                     fileStream.Dispose();
                 } else {
+                    if (!IsSecureUri(_checkServerUri)) {
+                        return false;
+                    }
                     _webClient = new WebClient();
                     targetData = _webClient.DownloadString(_checkServerUri);
                 }
@@ -300,6 +309,10 @@ namespace Ixvilix.Construction.Systems.Updater {
         /// <param name="progressHandler">進行率変更イベント</param>
         /// <param name="completeHandler">ファイルダウンロード完了イベント</param>
         public void StartDownload(DownloadProgressChangedEventHandler progressHandler, AsyncCompletedEventHandler completeHandler) {
+            if (!IsSecureUri(_deployDataUri)) {
+                throw new WebException("インストール用ファイルのURIが HTTPS ではありません。");
+            }
+
             // ダウンロードファイルパスを算出
             string[] uriSplits = _deployDataUri.ToString().Split('/');
             string fileName = uriSplits[uriSplits.Length - 1];
@@ -366,6 +379,15 @@ namespace Ixvilix.Construction.Systems.Updater {
 
             // 起動
             SelriniaDiagnostics.StartProcess(exeName, null, false);
+        }
+
+        /// <summary>
+        /// 途中で改ざんされないURI（HTTPS、ローカルまたは共有フォルダのファイル）かどうかを返します。
+        /// </summary>
+        /// <param name="uri">ダウンロード元のURI</param>
+        /// <returns>結果（true：可 / false：不可）</returns>
+        private static bool IsSecureUri(Uri uri) {
+            return uri.IsFile || uri.Scheme == Uri.UriSchemeHttps;
         }
 
         private void webClient_CompleteFileDownload(object sender, AsyncCompletedEventArgs e) {

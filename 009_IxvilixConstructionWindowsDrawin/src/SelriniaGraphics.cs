@@ -647,12 +647,11 @@ namespace Ixvilix.Construction.Windows.Drawing
 		private RectangleF GetRectangle(PointF point1, PointF point2)
 		{
 			RectangleF rect = new RectangleF();
-			rect.X = point1.X;
-			rect.Y = point1.Y;
-			// Width and height are signed, so points given right-to-left or bottom-to-top give a
-			// negative size.
-			rect.Width = point2.X - point1.X;
-			rect.Height = point2.Y - point1.Y;
+			rect.X = Math.Min(point1.X, point2.X);
+			rect.Y = Math.Min(point1.Y, point2.Y);
+			// Points given right-to-left or bottom-to-top still give a positive size.
+			rect.Width = Math.Abs(point2.X - point1.X);
+			rect.Height = Math.Abs(point2.Y - point1.Y);
 			return rect;
 		}
 
@@ -697,6 +696,10 @@ namespace Ixvilix.Construction.Windows.Drawing
 				// Bounds come back in the Graphics' current page units, so measurements follow
 				// PageScale and PageUnit.
 				rect = regions[0].GetBounds(_graphics);
+			}
+			foreach (Region region in regions)
+			{
+				region.Dispose();
 			}
 			format.Dispose();
 

@@ -39,16 +39,17 @@ namespace Ixvilix.Construction.Tests.Client
         }
 
         [Fact]
-        public void SettingsCheckRefusesAnEmptyFolderAndAnIncompleteManualProxy()
+        public void SettingsCheckRefusesAnEmptyFolderOrTimeoutAndAnIncompleteManualProxy()
         {
             using (new ClientProfile())
             using (SettingOptionDialog dialog = new SettingOptionDialog())
-            using (ModalAnswer answers = new ModalAnswer(DialogResult.OK, DialogResult.OK, DialogResult.OK))
+            using (ModalAnswer answers = new ModalAnswer(DialogResult.OK, DialogResult.OK, DialogResult.OK, DialogResult.OK))
             {
                 dialog.Show();
                 SelriniaTextBox folder = ClientProfile.Field<SelriniaTextBox>(dialog, "txtExportFilePath");
                 SelriniaTextBox server = ClientProfile.Field<SelriniaTextBox>(dialog, "txtProxyServerName");
                 SelriniaNumberBox port = ClientProfile.Field<SelriniaNumberBox>(dialog, "numProxyPortNo");
+                SelriniaNumberBox timeout = ClientProfile.Field<SelriniaNumberBox>(dialog, "numTimeOutSeconds");
                 string chosen = folder.Value;
                 ClientProfile.Field<SelriniaRadioGroup>(dialog, "rdoProxyType").Value = 2;
                 server.Value = "proxy.local";
@@ -57,6 +58,9 @@ namespace Ixvilix.Construction.Tests.Client
                 folder.Value = null;
                 Assert.False(dialog.CheckValidity());
                 folder.Value = chosen;
+                timeout.Value = null;
+                Assert.False(dialog.CheckValidity());
+                timeout.Value = 30;
                 server.Value = null;
                 Assert.False(dialog.CheckValidity());
                 server.Value = "proxy.local";
@@ -67,6 +71,7 @@ namespace Ixvilix.Construction.Tests.Client
 
                 Assert.Equal(new[] {
                     "環境設定タブの既定フォルダが入力されていません。",
+                    "CommunicationタブのHTTPタイムアウト（秒）が入力されていません。",
                     "プロキシ設定タブのサーバ名が入力されていません。",
                     "プロキシ設定タブのポート番号が入力されていません。" }, answers.Messages.Select(message => message.Text));
             }

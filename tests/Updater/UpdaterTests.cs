@@ -35,7 +35,7 @@ namespace Ixvilix.Construction.Tests.Updater
                 Assert.Empty(built.Errors);
                 SelriniaZip.Compress(new[] { temp["pack/setup.exe"] }, temp["update.zip"]);
 
-                using (var server = new LocalServer())
+                using (var server = new LocalServer(true))
                 {
                     server.Files["files/update.zip"] = File.ReadAllBytes(temp["update.zip"]);
                     server.Files["version/newversion.txt"] = System.Text.Encoding.UTF8.GetBytes(
@@ -105,11 +105,33 @@ namespace Ixvilix.Construction.Tests.Updater
             {
                 var updater = new SelriniaUpdater("App", new Version(1, 0))
                 {
-                    CheckServerUri = new Uri("http://127.0.0.1:" + LocalServer.FreePort() + "/newversion.txt"),
+                    CheckServerUri = new Uri("https://127.0.0.1:" + LocalServer.FreePort() + "/newversion.txt"),
                     CheckLocalFile = temp["none.txt"],
                 };
                 Assert.False(updater.IsInternetAccess());
                 Assert.False(updater.InitInfomation());
+            }
+        }
+
+        [Fact]
+        public void Updater_RefusesAListOrAnInstallerOverPlainHttp()
+        {
+            using (var temp = new TempFolder())
+            using (var server = new LocalServer())
+            {
+                string row = "App,1.0.0.0,1.9.9.9,2.0.0.0,setup.exe," + server.Root + "update.zip\r\n";
+                server.Files["newversion.txt"] = System.Text.Encoding.UTF8.GetBytes(row);
+                var updater = new SelriniaUpdater("App", new Version(1, 2, 0, 0))
+                {
+                    CheckServerUri = new Uri(server.Root + "newversion.txt"),
+                    CheckLocalFile = temp["none.txt"],
+                };
+                Assert.False(updater.InitInfomation());
+
+                File.WriteAllText(temp["list.txt"], row);
+                updater.CheckLocalFile = temp["list.txt"];
+                Assert.True(updater.InitInfomation());
+                Assert.Throws<System.Net.WebException>(() => updater.StartDownload(null, null));
             }
         }
     }
