@@ -23,7 +23,8 @@ namespace Ixvilix.Construction.Windows.Controls
         /// <summary>
         /// Sets the axis range, the grid, tick and label spacing, and the direction from origin,
         /// pitch and grid count. It returns true when the inputs are incomplete; in that case the
-        /// range is 0–10, and the labels and all series are hidden.
+        /// range is 0–10, and the labels are hidden, and all series too when isSeriesEnableControl
+        /// is true (otherwise the series are left as they are).
         /// </summary>
         public bool SetAxisPitch(Axis targetAxis, LabelStyle targetLabel, decimal? origin, decimal? pitch, decimal? gridCount, bool isSeriesEnableControl)
         {
@@ -85,9 +86,12 @@ namespace Ixvilix.Construction.Windows.Controls
                 targetLabel.Enabled = !isFixed;
             }
 
-            foreach (System.Windows.Forms.DataVisualization.Charting.Series series in this.Series)
+            if (isSeriesEnableControl)
             {
-                series.Enabled = !isFixed;
+                foreach (System.Windows.Forms.DataVisualization.Charting.Series series in this.Series)
+                {
+                    series.Enabled = !isFixed;
+                }
             }
 
             return isFixed;

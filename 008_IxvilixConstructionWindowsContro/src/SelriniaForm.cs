@@ -374,20 +374,21 @@ namespace Ixvilix.Construction.Windows.Controls
                 return;
             }
 
+            base.OnFormClosing(e);
             // This unhooks the Resize handler added in OnLoad. Without it, the closed form would
-            // stay referenced by the parent and keep resizing.
-            if (this.MdiParent != null && this._mdiChildResize == MdiChildResizeItem.FullSize)
+            // stay referenced by the parent and keep resizing. A FormClosing handler that cancels
+            // keeps the form open, so it keeps the handler.
+            if (!e.Cancel && this.MdiParent != null && this._mdiChildResize == MdiChildResizeItem.FullSize)
             {
                 this.MdiParent.Resize -= new EventHandler(MdiParent_Resize);
             }
-            base.OnFormClosing(e);
         }
 
         protected override void WndProc(ref Message m)
         {
             // The close flag is set only for a system-menu or caption-button close. OnFormClosing
             // uses it to tell that from other closes that also report UserClosing.
-            if (m.Msg == 0x0112 && m.WParam.ToInt32() == 0xF060)      // WM_SYSCOMMAND && SC_CLOSE
+            if (m.Msg == 0x0112 && (m.WParam.ToInt32() & 0xFFF0) == 0xF060)      // WM_SYSCOMMAND && SC_CLOSE (the low four bits are the system's own)
             {
                 this._isUIClosing = true;
             }

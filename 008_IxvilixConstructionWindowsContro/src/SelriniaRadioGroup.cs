@@ -817,7 +817,7 @@ namespace Ixvilix.Construction.Windows.Controls
         /// <summary>
         /// ラジオボタンアイテムコレクションです。
         /// </summary>
-        public class RadioItemCollection : System.Collections.Generic.List<RadioItem>
+        public class RadioItemCollection : System.Collections.ObjectModel.Collection<RadioItem>
         {
             #region フィールド
             private SelriniaRadioGroup _selriniaRadioGroup;
@@ -850,12 +850,13 @@ namespace Ixvilix.Construction.Windows.Controls
             /// RadioItemの追加時にデザインしているコントロールの設定にのっとった値をセットします
             /// </summary>
             /// <param name="radioItem"></param>
-            public new void Add(RadioItem radioItem)
+            protected override void InsertItem(int index, RadioItem radioItem)
             {
                 // ラジオボタンのレイアウトプロパティをセット
-                base.Add(radioItem);
-                // The item is appended to the list first, then given the group's current layout
-                // settings. It is added to the panel last, so panel order matches list order.
+                base.InsertItem(index, radioItem);
+                // The item is put in the list first, then given the group's current layout
+                // settings. It is added to the panel last, at the same index, so panel order
+                // matches list order.
                 radioItem.Base.Appearance = _selriniaRadioGroup._appearance;
                 radioItem.Base.CheckAlign = _selriniaRadioGroup._checkAlign;
                 radioItem.Base.TextAlign = _selriniaRadioGroup._textAlign;
@@ -865,19 +866,27 @@ namespace Ixvilix.Construction.Windows.Controls
                 radioItem.Base.Size = _selriniaRadioGroup._itemSize;
                 radioItem.Base.Margin = _selriniaRadioGroup._itemMargin;
                 _selriniaRadioGroup._flowLayoutPanel.Controls.Add(radioItem.Base);
+                _selriniaRadioGroup._flowLayoutPanel.Controls.SetChildIndex(radioItem.Base, index);
             }
 
-            public new void Remove(RadioItem radioItem)
+            protected override void RemoveItem(int index)
             {
-                base.Remove(radioItem);
+                RadioItem radioItem = this[index];
+                base.RemoveItem(index);
                 // The button is only taken out of the panel, not disposed. It can be added again.
                 _selriniaRadioGroup._flowLayoutPanel.Controls.Remove(radioItem.Base);
             }
 
-            public new void Clear()
+            protected override void ClearItems()
             {
-                base.Clear();
+                base.ClearItems();
                 _selriniaRadioGroup._flowLayoutPanel.Controls.Clear();
+            }
+
+            protected override void SetItem(int index, RadioItem radioItem)
+            {
+                this.RemoveItem(index);
+                this.InsertItem(index, radioItem);
             }
             #endregion
         }

@@ -1120,7 +1120,7 @@ namespace Ixvilix.Construction.Windows.Controls
             #region Delete キーが押された場合
 
             // Delete キー
-            if ((keyData & Keys.Delete) == Keys.Delete &&
+            if (keyData == Keys.Delete &&
                this.EditState == false &&
                this.SelectionType == SelectionType.Cell)
             {

@@ -86,6 +86,11 @@ namespace Ixvilix.Construction.Tests.Controls
                 Assert.False(form.IsDisposed);
 
                 form.Show();
+                UserInput.Send(form, 0x0112, 0xF063);    // SC_CLOSE from a double click on the caption icon
+                UserInput.Send(form, 0x0010, 0);
+                Assert.False(form.Visible);
+
+                form.Show();
                 form.Close();    // a close from code goes through
                 Assert.True(form.IsDisposed);
             }

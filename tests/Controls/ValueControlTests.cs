@@ -79,6 +79,21 @@ namespace Ixvilix.Construction.Tests.Controls
         }
 
         [Fact]
+        public void C8_RadioGroupShowsTheItemsChangedThroughAnyListPath()
+        {
+            SelriniaRadioGroup group = new SelriniaRadioGroup();
+            group.Items.Add(new SelriniaRadioGroup.RadioItem { Text = "b" });
+            group.Items.Insert(0, new SelriniaRadioGroup.RadioItem { Text = "a" });
+            ((System.Collections.IList)group.Items).Add(new SelriniaRadioGroup.RadioItem { Text = "c" });
+            group.Items.RemoveAt(1);
+
+            Control.ControlCollection shown = group.Controls[0].Controls;
+            Assert.Equal(2, shown.Count);
+            Assert.Equal("a", shown[0].Text);
+            Assert.Equal("c", shown[1].Text);
+        }
+
+        [Fact]
         public void C9_LabelValueIsItsTextAndNullWhenBlank()
         {
             using (SelriniaLabel label = new SelriniaLabel { Value = "有効期限" })
