@@ -10,17 +10,17 @@ namespace Ixvilix.Construction.Systems.Utility
 		private SelriniaAssemblyInfo(Assembly assembly)
 		{
 			AssemblyName = assembly.GetName().Name;
-            Title = ((AssemblyTitleAttribute)Attribute.GetCustomAttribute(assembly, typeof(AssemblyTitleAttribute))).Title;
-            Description = ((AssemblyDescriptionAttribute)Attribute.GetCustomAttribute(assembly, typeof(AssemblyDescriptionAttribute))).Description;
-            Configuration = ((AssemblyConfigurationAttribute)Attribute.GetCustomAttribute(assembly, typeof(AssemblyConfigurationAttribute))).Configuration;
-            CompanyName = ((AssemblyCompanyAttribute)Attribute.GetCustomAttribute(assembly, typeof(AssemblyCompanyAttribute))).Company;
-            ProductName = ((AssemblyProductAttribute)Attribute.GetCustomAttribute(assembly, typeof(AssemblyProductAttribute))).Product;
-            Copyright = ((AssemblyCopyrightAttribute)Attribute.GetCustomAttribute(assembly, typeof(AssemblyCopyrightAttribute))).Copyright;
-            Trademark = ((AssemblyTrademarkAttribute)Attribute.GetCustomAttribute(assembly, typeof(AssemblyTrademarkAttribute))).Trademark;
-			ComVisible = ((ComVisibleAttribute)Attribute.GetCustomAttribute(assembly, typeof(ComVisibleAttribute))).Value;
-			Guid = ((GuidAttribute)Attribute.GetCustomAttribute(assembly, typeof(GuidAttribute))).Value;
+            Title = ((AssemblyTitleAttribute)Attribute.GetCustomAttribute(assembly, typeof(AssemblyTitleAttribute)))?.Title;
+            Description = ((AssemblyDescriptionAttribute)Attribute.GetCustomAttribute(assembly, typeof(AssemblyDescriptionAttribute)))?.Description;
+            Configuration = ((AssemblyConfigurationAttribute)Attribute.GetCustomAttribute(assembly, typeof(AssemblyConfigurationAttribute)))?.Configuration;
+            CompanyName = ((AssemblyCompanyAttribute)Attribute.GetCustomAttribute(assembly, typeof(AssemblyCompanyAttribute)))?.Company;
+            ProductName = ((AssemblyProductAttribute)Attribute.GetCustomAttribute(assembly, typeof(AssemblyProductAttribute)))?.Product;
+            Copyright = ((AssemblyCopyrightAttribute)Attribute.GetCustomAttribute(assembly, typeof(AssemblyCopyrightAttribute)))?.Copyright;
+            Trademark = ((AssemblyTrademarkAttribute)Attribute.GetCustomAttribute(assembly, typeof(AssemblyTrademarkAttribute)))?.Trademark;
+			ComVisible = ((ComVisibleAttribute)Attribute.GetCustomAttribute(assembly, typeof(ComVisibleAttribute)))?.Value ?? true;
+			Guid = ((GuidAttribute)Attribute.GetCustomAttribute(assembly, typeof(GuidAttribute)))?.Value;
 			AssemblyVersion = assembly.GetName().Version;
-			FileVersion = new Version(((AssemblyFileVersionAttribute)Attribute.GetCustomAttribute(assembly, typeof(AssemblyFileVersionAttribute))).Version);
+			FileVersion = new Version(((AssemblyFileVersionAttribute)Attribute.GetCustomAttribute(assembly, typeof(AssemblyFileVersionAttribute)))?.Version ?? AssemblyVersion.ToString());
 			Location = assembly.Location;
 			FileName = Path.GetFileName(assembly.Location);
 			FolderPath = Path.GetDirectoryName(assembly.Location);

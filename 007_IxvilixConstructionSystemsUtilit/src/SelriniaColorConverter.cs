@@ -16,9 +16,9 @@ namespace Ixvilix.Construction.Systems.Utility
            
             colorHSv = ConvRGBtoHSV(color);
 
-            // No clamping here, so sEff or vEff above 1 can give s or v greater than 1.
-            colorHSv[1] = colorHSv[1]*sEff;
-            colorHSv[2] = colorHSv[2]*vEff;
+            // s and v stop at 1, so an sEff or vEff above 1 gives at most full saturation or value.
+            colorHSv[1] = System.Math.Min(colorHSv[1]*sEff, 1f);
+            colorHSv[2] = System.Math.Min(colorHSv[2]*vEff, 1f);
 
             return ConvHSVtoRGB(colorHSv[0],colorHSv[1],colorHSv[2]);
             
@@ -31,9 +31,9 @@ namespace Ixvilix.Construction.Systems.Utility
             colorHSv = ConvRGBtoHSV(color);
      
             // Screen style: sEff 0.5 on s=0.4 gives 1-(0.6*0.5)=0.7, moving toward full intensity;
-            // values above 1 can push it negative.
-            colorHSv[1] = 1 - ((1 - colorHSv[1])*sEff);
-            colorHSv[2] = 1 - ((1 - colorHSv[2])*vEff);
+            // a factor above 1 would push it below 0, so it stops at 0.
+            colorHSv[1] = System.Math.Max(1 - ((1 - colorHSv[1])*sEff), 0f);
+            colorHSv[2] = System.Math.Max(1 - ((1 - colorHSv[2])*vEff), 0f);
 
             return ConvHSVtoRGB(colorHSv[0], colorHSv[1], colorHSv[2]);
            
@@ -162,8 +162,8 @@ namespace Ixvilix.Construction.Systems.Utility
       }
     }
 
-    // Alpha is always 255, and truncation toward zero keeps 1.0 at 255. Out-of-range s or v from
-    // the toning methods can make a channel fall outside 0..255, and FromArgb throws.
+    // Alpha is always 255, and truncation toward zero keeps 1.0 at 255. s and v are expected in
+    // 0..1 (the toning methods keep them there); outside it a channel leaves 0..255 and FromArgb throws.
     return Color.FromArgb(255,(int)(r*255),(int)(g*255),(int)(b*255));
   
        } //----end ConvHSVtoRGB---

@@ -152,7 +152,7 @@ namespace Ixvilix.Construction.Systems.Utility
                     result = aes;
                     break;
                 default:
-                    throw new ArgumentException(ERR0010, ERR0010STR);
+                    throw new ArgumentException(ERR0010STR, ERR0010);
             }
             return result;
         }

@@ -243,12 +243,12 @@ namespace Ixvilix.Construction.Systems.Utility
                 // 1～30日かつ日付を超えたとき翌月のその日
                 else if (value.Value.Day > closeDay)
                 {
-                    dtResult = SelriniaDateTime.GetMonthEndDate(value).Value.AddDays(closeDay.Value);
+                    dtResult = SelriniaDateTime.GetMonthEndDate(value).Value.AddDays(Math.Min(closeDay.Value, SelriniaDateTime.GetMonthEndDate(value, 1).Value.Day));
                 }
                 // 1～30日のとき当月のその日
                 else
                 {
-                    dtResult = SelriniaDateTime.GetMonthEndDate(value, -1).Value.AddDays(closeDay.Value);
+                    dtResult = SelriniaDateTime.GetMonthEndDate(value, -1).Value.AddDays(Math.Min(closeDay.Value, SelriniaDateTime.GetMonthEndDate(value).Value.Day));
                 }
             }
 
@@ -284,7 +284,7 @@ namespace Ixvilix.Construction.Systems.Utility
                 // 日付指定のとき
                 else
                 {
-                    dtResult = SelriniaDateTime.GetMonthEndDate(dtResult, -1).Value.AddDays(payDay.Value);
+                    dtResult = SelriniaDateTime.GetMonthEndDate(dtResult, -1).Value.AddDays(Math.Min(payDay.Value, SelriniaDateTime.GetMonthEndDate(dtResult).Value.Day));
                 }
             }
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
@@ -13,6 +14,7 @@ using System.Security.Principal;
 using System.Security.AccessControl;
 using System.DirectoryServices;
 using System.Data.Sql;
+using System.Data.SqlClient;
 using System.Data;
 using System.Data.Linq;
 
@@ -241,8 +243,9 @@ namespace Ixvilix.Construction.Systems.Utility
                     else
                     {
                         // Each argument is wrapped in quotes with embedded quotes escaped by a
-                        // backslash; e.g. ab"c becomes "ab\"c".
-                        sb.Append(" \"" + Arg.Replace("\\\"", "\\\\\"").Replace("\"", "\\\"") + "\"");
+                        // backslash and the backslashes before a quote or the closing quote doubled;
+                        // e.g. ab"c becomes "ab\"c" and C:\dir\ becomes "C:\dir\\".
+                        sb.Append(" \"" + Regex.Replace(Regex.Replace(Arg, @"(\\*)""", @"$1$1\"""), @"(\\+)\z", "$1$1") + "\"");
                     }
                 }
             }
@@ -345,8 +348,15 @@ namespace Ixvilix.Construction.Systems.Utility
         public static bool IsProcessAlive(Process process)
         {
             // Checks by name, so another process with the same name counts as alive even after
-            // this one has exited.
-            return IsProcessAlive(process.ProcessName);
+            // this one has exited; an exited process whose name can no longer be read gives false.
+            try
+            {
+                return IsProcessAlive(process.ProcessName);
+            }
+            catch (InvalidOperationException)
+            {
+                return false;
+            }
         }
 
         /// <summary>
@@ -924,13 +934,10 @@ namespace Ixvilix.Construction.Systems.Utility
             else
             {
 
-                string dbConnectionString = @"Data Source=%InstanceName%;Initial Catalog=%DatabaseName%;User ID=%UserName%;Password=%Passwd%";
-
-                // The parts are put into the string by plain text replacement, so a ";" in a user
-                // name or password changes the connection string; a password's leading and
-                // trailing spaces are also trimmed.
-                return new DataContext(dbConnectionString.Replace("%DatabaseName%", "master").Replace("%InstanceName%", serverName.Trim())
-                                                         .Replace("%UserName%", sqlAdminUserName.Trim()).Replace("%Passwd%", sqlAdminUserPasswd.Trim()));
+                // The builder quotes each part, so a ";" in a user name or password stays in it, and
+                // the password is kept as given, spaces included.
+                return new DataContext(new SqlConnectionStringBuilder { DataSource = serverName.Trim(), InitialCatalog = "master",
+                                                         UserID = sqlAdminUserName.Trim(), Password = sqlAdminUserPasswd }.ConnectionString);
             }
         }
 

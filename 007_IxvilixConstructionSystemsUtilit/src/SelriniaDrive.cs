@@ -50,7 +50,7 @@ namespace Ixvilix.Construction.Systems.Utility {
 				result = -1;
 			} else {
 				DriveInfo DriveInformation = new DriveInfo(driveName);
-				result = DriveInformation.TotalFreeSpace;
+				result = DriveInformation.AvailableFreeSpace;
 			}
 			return result;
 		}

@@ -57,6 +57,10 @@ namespace Ixvilix.Construction.Systems.Utility {
 			bool result = false;
 			string directory = Path.GetDirectoryName(filePath);
 			string file = Path.GetFileName(filePath);
+			// A pattern without a folder part is looked up in the current directory.
+			if (directory == "") {
+				directory = Directory.GetCurrentDirectory();
+			}
 			// Wildcards are checked only in the file name part; a pattern is reported as existing
 			// when at least one file matches it.
 			if (file.IndexOf("*") != -1 || file.IndexOf("?") != -1) {
@@ -85,7 +89,7 @@ namespace Ixvilix.Construction.Systems.Utility {
 			string result = null;
 			// The folder is created before the dialog is shown so that InitialDirectory can open
 			// in it. Any failure to create it is ignored.
-			if (isCreateFolder && !Directory.Exists(Path.GetDirectoryName(defaultFilePath))) {
+			if (isCreateFolder && defaultFilePath != "" && !Directory.Exists(Path.GetDirectoryName(defaultFilePath))) {
 				try {
 					Directory.CreateDirectory(Path.GetDirectoryName(defaultFilePath));
 				} catch {
@@ -108,7 +112,7 @@ namespace Ixvilix.Construction.Systems.Utility {
 			fileDialog.RestoreDirectory = true;
 			fileDialog.Filter = filter;
 			fileDialog.DefaultExt = defaultExt;
-			fileDialog.InitialDirectory = Path.GetDirectoryName(defaultFilePath);
+			fileDialog.InitialDirectory = defaultFilePath == "" ? "" : Path.GetDirectoryName(defaultFilePath);
 			fileDialog.FileName = Path.GetFileName(defaultFilePath);
 			dialogResult = fileDialog.ShowDialog();
 			// Cancel or any result other than OK returns null.
@@ -201,7 +205,7 @@ namespace Ixvilix.Construction.Systems.Utility {
 			Encoding result = null;
 			// The file is opened with FileMode.Open, so a missing file throws instead of giving
 			// null.
-			FileStream readFileStream = new FileStream(filePath, FileMode.Open);
+			FileStream readFileStream = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
 			BinaryReader readFileReader = new BinaryReader(readFileStream);
 			using (FileStream fileStream = readFileStream) {
 				// At most checkByteLength bytes are read from the start; a shorter file gives

@@ -16,6 +16,9 @@ namespace Ixvilix.Construction.Tests.Utility
             Assert.Equal(D("2024/02/29"), SelriniaDateTime.GetCloseDate(D("2024/02/10"), 31));    // 31: month end
             Assert.Equal(D("2024/03/31"), SelriniaDateTime.GetPayDate(D("2024/01/25"), 20, 1, 31));
             Assert.Equal(D("2024/02/10"), SelriniaDateTime.GetPayDate(D("2024/01/10"), 31, 1, 10));
+            Assert.Equal(D("2023/02/28"), SelriniaDateTime.GetCloseDate(D("2023/01/31"), 30));    // a day February lacks: its end
+            Assert.Equal(D("2024/02/29"), SelriniaDateTime.GetCloseDate(D("2024/02/10"), 30));
+            Assert.Equal(D("2024/02/29"), SelriniaDateTime.GetPayDate(D("2024/01/10"), 20, 1, 30));
             Assert.Equal(D("2024/03/01"), SelriniaDateTime.GetDueDate(D("2024/01/15"), 45));
             Assert.Equal(D("2024/03/31"), SelriniaDateTime.GetDueDate(D("2024/02/29"), 30));      // a month end stays one
             Assert.Equal(D("2024/01/15 10:20:30"), SelriniaDateTime.JoinDateTime(D("2024/01/15 23:59:59"), D("1999/12/31 10:20:30")));

@@ -1,4 +1,6 @@
 using System;
+using System.Data.Linq;
+using System.Data.SqlClient;
 using System.Diagnostics;
 using System.IO;
 using System.Threading;
@@ -49,11 +51,19 @@ namespace Ixvilix.Construction.Tests.Utility
             using (var temp = new TempFolder())
             {
                 string script = "printf '%s|' \"$@\" > '" + temp["out.txt"] + "'";
-                Process process = SelriniaDiagnostics.StartProcess("/bin/sh", new[] { "-c", script, "sh", "a b", "", "q\"x" }, false);
+                Process process = SelriniaDiagnostics.StartProcess("/bin/sh", new[] { "-c", script, "sh", "a b", "", "q\"x", @"C:\dir\", @"a\\""b" }, false);
                 Assert.True(process.WaitForExit(5000));
-                Assert.Equal("a b||q\"x|", File.ReadAllText(temp["out.txt"]));
+                Assert.False(SelriniaDiagnostics.IsProcessAlive(process));    // exited
+                Assert.Equal("a b||q\"x|C:\\dir\\|a\\\\\"b|", File.ReadAllText(temp["out.txt"]));
                 Assert.Null(SelriniaDiagnostics.StartProcess(temp["missing"], null, false));
             }
+        }
+
+        [Fact]
+        public void Diagnostics_SqlLogonKeepsThePassword()
+        {
+            DataContext context = SelriniaDiagnostics.CreateConnectionDataContext("server", "sa", " pass;word ");
+            Assert.Equal(" pass;word ", new SqlConnectionStringBuilder(context.Connection.ConnectionString).Password);
         }
 
         [Fact]

@@ -29,6 +29,12 @@ namespace Ixvilix.Construction.Tests.Utility
                 Assert.Equal(16, SelriniaFile.Size(temp["a.csv"]));
                 Assert.Equal(0, SelriniaFile.Size(temp["none.csv"]));
                 Assert.Equal(932, SelriniaFile.CheckEncoding(temp["a.csv"]).CodePage);
+                using (new FileStream(temp["a.csv"], FileMode.Open, FileAccess.Write, FileShare.Read))   // being written elsewhere
+                    Assert.Equal(932, SelriniaFile.CheckEncoding(temp["a.csv"]).CodePage);
+                string current = Directory.GetCurrentDirectory();
+                Directory.SetCurrentDirectory(temp.Path);
+                try { Assert.True(SelriniaFile.Exists("*.csv")); }    // no folder part: the current one
+                finally { Directory.SetCurrentDirectory(current); }
             }
         }
 
@@ -43,6 +49,7 @@ namespace Ixvilix.Construction.Tests.Utility
                 Assert.Equal(temp["new/out.csv"], SelriniaFile.SaveDialog(temp["new/out.csv"], "csv", "CSV|*.csv", true));
                 Assert.True(Directory.Exists(temp["new"]));
                 Assert.Null(SelriniaFile.SaveDialog(temp["b.csv"], "csv", "CSV|*.csv", false));   // cancelled
+                Assert.Null(SelriniaFile.SaveDialog("", "csv", "CSV|*.csv", true));                // no default path, cancelled
             }
         }
 

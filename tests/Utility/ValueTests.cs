@@ -1,7 +1,10 @@
 using System;
+using System.CodeDom.Compiler;
 using System.Drawing;
 using System.Linq;
 using Ixvilix.Construction.Systems.Utility;
+using Ixvilix.Construction.Tests.Shared;
+using Microsoft.CSharp;
 using Xunit;
 
 namespace Ixvilix.Construction.Tests.Utility
@@ -17,6 +20,23 @@ namespace Ixvilix.Construction.Tests.Utility
             Assert.Equal("6b0c2f7e-3f1a-4c55-9a51-2d7f2b6f0c11", info.Guid);
             Assert.Equal(new Version(1, 0, 0, 0), info.FileVersion);
             Assert.Equal("Ixvilix.Construction.Tests.exe", info.FileName);
+        }
+
+        [Fact]
+        public void AssemblyInfo_ReadsAnAssemblyWithoutTheAttributes()
+        {
+            using (var temp = new TempFolder())
+            {
+                CompilerResults built = new CSharpCodeProvider().CompileAssemblyFromSource(
+                    new CompilerParameters(new[] { typeof(SelriniaAssemblyInfo).Assembly.Location }, temp["plain.dll"]),
+                    "public static class Plain { public static object Info() { return Ixvilix.Construction.Systems.Utility.SelriniaAssemblyInfo.ExecutingAssembly; } }");
+                Assert.Empty(built.Errors);
+                var info = (SelriniaAssemblyInfo)built.CompiledAssembly.GetType("Plain").GetMethod("Info").Invoke(null, null);
+                Assert.Equal("plain", info.AssemblyName);
+                Assert.Null(info.ProductName);
+                Assert.True(info.ComVisible);                        // COM's default
+                Assert.Equal(info.AssemblyVersion, info.FileVersion);
+            }
         }
 
         [Fact] // U2
@@ -132,6 +152,9 @@ namespace Ixvilix.Construction.Tests.Utility
             Color toned = Color.FromArgb(127, 63, 63);
             Assert.Equal(toned.ToArgb(), SelriniaColorConverter.ColorCorrectMltPly(Color.FromArgb(255, 0, 0), 0.5f, 0.5f).ToArgb());
             Assert.Equal(toned.ToArgb(), SelriniaColorConverter.ColorCorrectScreen(Color.FromArgb(0, 0, 0), 0.5f, 0.5f).ToArgb());
+            // Factors above one stop at full value when multiplying, at none when screening.
+            Assert.Equal(Color.FromArgb(255, 0, 0).ToArgb(), SelriniaColorConverter.ColorCorrectMltPly(Color.FromArgb(128, 0, 0), 1f, 2f).ToArgb());
+            Assert.Equal(Color.FromArgb(0, 0, 0).ToArgb(), SelriniaColorConverter.ColorCorrectScreen(Color.FromArgb(0, 0, 0), 2f, 2f).ToArgb());
         }
 
         [Fact] // U17
