@@ -45,14 +45,18 @@ namespace Ixvilix.Construction.Systems.IO
             Encoding encoding = GetEncoding(encodingType);
             // A byte-order mark in the file can override the chosen encoding.
             StreamReader reader = new StreamReader(filePath, encoding);
+            List<List<string>> list;
 
-            // CSVファイル内の文字列を全て取得して、リストに変換
-            string text = reader.ReadToEnd();
-            List<List<string>> list = ToCsvList(text, emptyToNull);
-
-            // ストリームリーダを閉じる
-            reader.Close();
-            reader.Dispose();
+            try {
+                // CSVファイル内の文字列を全て取得して、リストに変換
+                string text = reader.ReadToEnd();
+                list = ToCsvList(text, emptyToNull);
+            }
+            finally {
+                // ストリームリーダを閉じる
+                reader.Close();
+                reader.Dispose();
+            }
 
             return list;
         }
@@ -324,8 +328,8 @@ namespace Ixvilix.Construction.Systems.IO
                 for (int i2 = 0; i2 < line.Count; i2++) {
                     data = line[i2];
 
-                    // With emptyToNull, null becomes an empty field; without it a null cell is
-                    // left out entirely, along with its comma.
+                    // A null cell is written as an empty field, with or without emptyToNull, so
+                    // the cells after it keep their columns.
                     if (data == null) {
                         if (emptyToNull) {
                             data = "";
@@ -354,10 +358,10 @@ namespace Ixvilix.Construction.Systems.IO
                         }
 
                         csvString += data;
+                    }
 
-                        if (i2 < line.Count - 1) {
-                            csvString += Convert.ToString(',');
-                        }
+                    if (i2 < line.Count - 1) {
+                        csvString += Convert.ToString(',');
                     }
                 }
 

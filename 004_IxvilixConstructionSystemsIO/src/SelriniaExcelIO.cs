@@ -94,11 +94,11 @@ namespace Ixvilix.Construction.Systems.IO
             {
                 if (_currentWorkbook == null)
                 {
-                    // -1 means no workbook is set, distinct from a real count, which is always at
-                    // least 1; Protect and Unprotect use this to do nothing.
+                    // -1 means no workbook is set, distinct from a real count, which is never
+                    // negative; Protect and Unprotect use this to do nothing.
                     return -1;
                 }
-                return _currentWorkbook.Sheets.Count;
+                return _currentWorkbook.Worksheets.Count;
             }
         }
 
@@ -241,7 +241,7 @@ namespace Ixvilix.Construction.Systems.IO
                 //ブックを閉じる
                 _currentWorkbook.Close(saveChanges, Type.Missing, Type.Missing);
             }
-            if (_isOpen)
+            if (_excelApp != null)
             {
                 //##メモ##
                 //同一のExcelブック名が別パスで同時に開かれていると、Excelインスタンスが残ってしまう不具合対策(2016/04/22)
@@ -348,6 +348,7 @@ namespace Ixvilix.Construction.Systems.IO
         {
             //アクティブ化
             _currentWorkbook = _excelApp.Workbooks[book];
+            ((Ex._Workbook)_currentWorkbook).Activate();
             // A sheet wrapper from the previous workbook would point at the wrong book, so it is
             // dropped.
             _currentSheet = null;
@@ -412,7 +413,7 @@ namespace Ixvilix.Construction.Systems.IO
             // The sheet added above is last, so index Count is the new one; a duplicate or invalid
             // name throws and leaves it with Excel's default name.
             AddSheet();
-            (_currentWorkbook.Worksheets[_currentWorkbook.Sheets.Count] as Ex.Worksheet).Name = sheetName;
+            (_currentWorkbook.Sheets[_currentWorkbook.Sheets.Count] as Ex.Worksheet).Name = sheetName;
         }
 
         /// <summary>
@@ -705,7 +706,7 @@ namespace Ixvilix.Construction.Systems.IO
             //使用フラグ
             bool isUsed = false;
             //シート名分ループ
-            foreach (Ex.Worksheet sheet in _excelApp.Sheets)
+            foreach (Ex.Worksheet sheet in _currentWorkbook.Sheets)
             {
                 //指定したシート名と比べ、同じなら使用中
                 if (sheet.Name.CompareTo(sheetName) == 0)
@@ -766,7 +767,7 @@ namespace Ixvilix.Construction.Systems.IO
         private void SetCurrentSheet(int sheet)
         {
             //アクティブシート化
-            _currentSheet = new SelriniaExcelSheet(_excelApp.Worksheets[sheet] as Ex.Worksheet);
+            _currentSheet = new SelriniaExcelSheet(_currentWorkbook.Worksheets[sheet] as Ex.Worksheet);
             _currentSheet.Select();
         }
 
@@ -779,7 +780,7 @@ namespace Ixvilix.Construction.Systems.IO
             // Cleared first so that an unmatched name leaves no stale wrapper from a previous
             // selection.
             _currentSheet = null;
-            foreach (Ex.Worksheet sheet in _excelApp.Sheets)
+            foreach (Ex.Worksheet sheet in _currentWorkbook.Worksheets)
             {
                 if (sheet.Name.CompareTo(sheetName) == 0)
                 {

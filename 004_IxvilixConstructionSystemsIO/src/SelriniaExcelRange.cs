@@ -132,7 +132,7 @@ namespace Ixvilix.Construction.Systems.IO
         /// </summary>
         public virtual Color BackColor {
             // Interior.Color is an OLE BGR value, converted to and from Color.
-            get { return ColorTranslator.FromOle(this._range.Interior.Color); }
+            get { return ColorTranslator.FromOle(Convert.ToInt32(this._range.Interior.Color)); }
             set { this._range.Interior.Color = ColorTranslator.ToOle(value); }
         }
 
@@ -141,7 +141,7 @@ namespace Ixvilix.Construction.Systems.IO
         /// セルの文字色 (Colorで取得)
         /// </summary>
         public virtual Color ForeColor {
-            get { return ColorTranslator.FromOle(this._range.Font.Color); }
+            get { return ColorTranslator.FromOle(Convert.ToInt32(this._range.Font.Color)); }
             set { this._range.Font.Color = ColorTranslator.ToOle(value); }
         }
 

@@ -360,10 +360,9 @@ namespace Ixvilix.Construction.Systems.IO
         /// <param name="line">가져올 열의 갯수</param>
         public virtual SelriniaExcelRange SelectColumns(Int32 column, Int32 line)
         {
-            // The range always starts at row 1 and ends at the used range's row count, so rows
-            // above or below a used area that does not start at row 1 are cut off or wrongly
-            // included.
-            return new SelriniaExcelRange(_sheet.get_Range(_sheet.Cells[1, column], _sheet.Cells[_sheet.UsedRange.Rows.Count, column + line - 1]));
+            // The range always starts at row 1 and ends at the used range's last row, so a used
+            // area that does not start at row 1 is taken whole.
+            return new SelriniaExcelRange(_sheet.get_Range(_sheet.Cells[1, column], _sheet.Cells[_sheet.UsedRange.Row + _sheet.UsedRange.Rows.Count - 1, column + line - 1]));
         }
         /// <summary>
         /// 지정된 행을 선택하여 가져옵니다.
@@ -372,9 +371,9 @@ namespace Ixvilix.Construction.Systems.IO
         /// <param name="line">가져올 행의 갯수</param>
         public virtual SelriniaExcelRange SelectRows(Int32 row, Int32 line)
         {
-            // The range always starts at column 1 and ends at the used range's column count, with
-            // the same offset limit as SelectColumns.
-            return new SelriniaExcelRange(_sheet.get_Range(_sheet.Cells[row, 1], _sheet.Cells[row + line - 1, _sheet.UsedRange.Columns.Count]));
+            // The range always starts at column 1 and ends at the used range's last column, as
+            // SelectColumns does with rows.
+            return new SelriniaExcelRange(_sheet.get_Range(_sheet.Cells[row, 1], _sheet.Cells[row + line - 1, _sheet.UsedRange.Column + _sheet.UsedRange.Columns.Count - 1]));
         }
 
         #endregion
@@ -726,8 +725,9 @@ namespace Ixvilix.Construction.Systems.IO
             height = shape.Height;
             shape.Delete();
             // The new picture gets the old box's height and its own aspect ratio, so its width can
-            // differ from the deleted shape's, and it does not take the old name.
+            // differ from the deleted shape's; added last, it then takes the old name.
             AddPicture(filepath, left, top, width, height, true);
+            _sheet.Shapes.Item(_sheet.Shapes.Count).Name = objectName;
         }
         /// <summary>
         /// 지정된 도형 또는 그림의 예전 크기로 높이를 기준으로 변경합니다.
@@ -815,10 +815,10 @@ namespace Ixvilix.Construction.Systems.IO
             string currentSheet = _sheet.Name;
             foreach (Microsoft.Office.Interop.Excel.Name name in names)
             {
-                // Only names whose reference starts with "=SheetName!" are kept, so a sheet name
-                // Excel quotes (for one with spaces, say) never matches, and names holding a
-                // constant or formula are dropped.
-                if (((String)name.RefersToLocal).StartsWith("=" + currentSheet + "!") && (!name.NameLocal.Contains("Print_Area")))
+                // Only names whose reference starts with "=SheetName!", or "='Sheet Name'!" for a
+                // sheet name Excel quotes (its ' doubled), are kept, so names holding a constant
+                // or formula are dropped.
+                if ((((String)name.RefersToLocal).StartsWith("=" + currentSheet + "!") || ((String)name.RefersToLocal).StartsWith("='" + currentSheet.Replace("'", "''") + "'!")) && (!name.NameLocal.Contains("Print_Area")))
                 {
                     result.Add(name.NameLocal);
                 }

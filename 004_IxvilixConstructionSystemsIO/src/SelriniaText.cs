@@ -18,14 +18,18 @@ namespace Ixvilix.Construction.Systems.IO
         {
             // テキストファイルのエンコードを指定してリードオープン
             StreamReader reader = new StreamReader(filePath, encoding);
+            string text;
 
-            // テキストファイル内の文字列を全て取得
-            string text = reader.ReadToEnd();
-
-            // ストリームリーダを閉じる
-            reader.Close();
-            // Reading the whole file at once means memory grows with the file size.
-            reader.Dispose();
+            try {
+                // テキストファイル内の文字列を全て取得
+                text = reader.ReadToEnd();
+            }
+            finally {
+                // ストリームリーダを閉じる
+                reader.Close();
+                // Reading the whole file at once means memory grows with the file size.
+                reader.Dispose();
+            }
 
             // Any byte-order mark in the file can override the given encoding when StreamReader
             // detects it.

@@ -70,12 +70,15 @@ namespace Ixvilix.Construction.Systems.IO
                     // A failure on this second read is not caught and reaches the caller.
                     fileStream = new FileStream(filePath, FileMode.Open);   // ロールバック内容でリトライ
 
-                    // XMLの逆シリアル化
-                    _class = (XMLType)serializer.Deserialize(fileStream);
-
-                    // ストリームを閉じる
-                    fileStream.Close();
-                    fileStream.Dispose();
+                    try {
+                        // XMLの逆シリアル化
+                        _class = (XMLType)serializer.Deserialize(fileStream);
+                    }
+                    finally {
+                        // ストリームを閉じる
+                        fileStream.Close();
+                        fileStream.Dispose();
+                    }
                 }
                 else {
                     // Only a file that deserialized without error becomes the new backup.
@@ -114,12 +117,15 @@ namespace Ixvilix.Construction.Systems.IO
             // 対応するファイルのストリームを生成
             FileStream fileStream = new FileStream(filePath, FileMode.Create);
 
-            // XMLのシリアル化
-            serializer.Serialize(fileStream, xmlClass);
-
-            // ストリームを閉じる
-            fileStream.Close();
-            fileStream.Dispose();
+            try {
+                // XMLのシリアル化
+                serializer.Serialize(fileStream, xmlClass);
+            }
+            finally {
+                // ストリームを閉じる
+                fileStream.Close();
+                fileStream.Dispose();
+            }
         }
     }
 }

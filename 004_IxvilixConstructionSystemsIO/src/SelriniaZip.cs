@@ -106,10 +106,16 @@ namespace Ixvilix.Construction.Systems.IO
                 }
             }
 
-            // 展開
-            zip.ExtractAll(extractFolderPath, Ionic.Zip.ExtractExistingFileAction.OverwriteSilently);
-            // Existing files in the target were already overwritten by ExtractAll with no prompt.
-            zip.Dispose();
+            try
+            {
+                // 展開
+                zip.ExtractAll(extractFolderPath, Ionic.Zip.ExtractExistingFileAction.OverwriteSilently);
+                // Existing files in the target were already overwritten by ExtractAll with no prompt.
+            }
+            finally
+            {
+                zip.Dispose();
+            }
         }
     }
 }

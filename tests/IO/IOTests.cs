@@ -56,7 +56,7 @@ namespace Ixvilix.Construction.Tests.IO
             Assert.Equal(Rows(new[] { "a", "b" }), SelriniaCsv.ToCsvList("\"a\"junk,b"));                      // after the quote: dropped
             Assert.Equal(Rows(new[] { "x", "a,b" }), SelriniaCsv.ToCsvList("x,\"a,b"));                       // unclosed: to the end
             Assert.Equal("a,,b\r\n", SelriniaCsv.ToCsvString(Rows(new[] { "a", null, "b" }), true));
-            Assert.Equal("a,b\r\n", SelriniaCsv.ToCsvString(Rows(new[] { "a", null, "b" })));                 // null cell left out
+            Assert.Equal("a,,b\r\n", SelriniaCsv.ToCsvString(Rows(new[] { "a", null, "b" })));                // null cell: an empty field
             Assert.Null(SelriniaCsv.ToCsvList(null));
         }
 
