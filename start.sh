@@ -5,7 +5,7 @@
 # ~/.local/share/Ixvilix/EventLog.
 set -e
 cd "$(dirname "$0")"
-dotnet build 001_IxvilixConstructionActivationAct/Ixvilix.Construction.Activation.ActClient.csproj -nologo -v q
+dotnet build Ixvilix.Construction.Activation.ActClient/Ixvilix.Construction.Activation.ActClient.csproj -nologo -v q
 dotnet build stubs/ActivationServer/ActivationServer.csproj -nologo -v q
 mono stubs/ActivationServer/bin/Debug/net48/ActivationServer.exe 8731 &
 trap "kill $! 2>/dev/null || true" EXIT
@@ -20,4 +20,4 @@ else
 fi
 eventlog=${XDG_DATA_HOME:-$HOME/.local/share}/Ixvilix/EventLog
 mkdir -p "$eventlog"
-MONO_IOMAP=all MONO_EVENTLOG_TYPE=local:$eventlog mono 001_IxvilixConstructionActivationAct/bin/Debug/net48/Ixvilix.Construction.Activation.ActClient.exe
+MONO_IOMAP=all MONO_EVENTLOG_TYPE=local:$eventlog mono Ixvilix.Construction.Activation.ActClient/bin/Debug/net48/Ixvilix.Construction.Activation.ActClient.exe
