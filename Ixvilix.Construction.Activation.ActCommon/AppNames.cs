@@ -13,8 +13,8 @@ namespace Ixvilix.Construction.Activation.ActCommon
 
 			switch (isAccept)
 			{
-				case 0: s = "拒否"; break;
-				case 1: s = "許可"; break;
+				case LicenseIsAcceptItems.Reject: s = "拒否"; break;
+				case LicenseIsAcceptItems.Accept: s = "許可"; break;
 			}
 
 			return s;
@@ -45,8 +45,8 @@ namespace Ixvilix.Construction.Activation.ActCommon
 			switch (logType)
 			{
 				// Matches LogTypeItem.Request and LogTypeItem.Response.
-				case 1: s = "受信"; break;
-				case 2: s = "返信"; break;
+				case LogTypeItem.Request: s = "受信"; break;
+				case LogTypeItem.Response: s = "返信"; break;
 			}
 
 			return s;
@@ -59,8 +59,8 @@ namespace Ixvilix.Construction.Activation.ActCommon
 			// Matches LogExistsKeyItem.None and LogExistsKeyItem.OK.
 			switch (existsKey)
 			{
-				case 0: s = "×"; break;
-				case 1: s = "○"; break;
+				case LogExistsKeyItem.None: s = "×"; break;
+				case LogExistsKeyItem.OK: s = "○"; break;
 			}
 
 			return s;
