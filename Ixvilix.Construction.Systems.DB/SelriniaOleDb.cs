@@ -50,18 +50,18 @@ namespace Ixvilix.Construction.Systems.DB
 		}
 		public void Fill(DataTable dataTable, string commandText)
 		{
-			OleDbDataAdapter sqlDataAdapter = new OleDbDataAdapter(commandText, _oleDbConnection);
+			OleDbDataAdapter oleDbDataAdapter = new OleDbDataAdapter(commandText, _oleDbConnection);
 			// AddWithKey brings in primary-key info, so filling an already loaded table updates
 			// matching rows rather than adding copies.
-			sqlDataAdapter.MissingSchemaAction = MissingSchemaAction.AddWithKey;
+			oleDbDataAdapter.MissingSchemaAction = MissingSchemaAction.AddWithKey;
 			try
 			{
                 if (CommandTimeout > -1)
                 {
-                    sqlDataAdapter.SelectCommand.CommandTimeout = CommandTimeout;
+                    oleDbDataAdapter.SelectCommand.CommandTimeout = CommandTimeout;
                 }
-                sqlDataAdapter.SelectCommand.Transaction = _oleDbTransaction;
-                sqlDataAdapter.Fill(dataTable);
+                oleDbDataAdapter.SelectCommand.Transaction = _oleDbTransaction;
+                oleDbDataAdapter.Fill(dataTable);
 			}
 			catch
 			{
@@ -80,23 +80,23 @@ namespace Ixvilix.Construction.Systems.DB
 			}
 			finally
 			{
-				sqlDataAdapter.Dispose();
+				oleDbDataAdapter.Dispose();
 			}
 		}
 		public void Update(DataTable dataTable, string commandText)
 		{
-			OleDbDataAdapter sqlDataAdapter = new OleDbDataAdapter(commandText, _oleDbConnection);
-			OleDbCommandBuilder sqlCommandBuilder = new OleDbCommandBuilder(sqlDataAdapter);
+			OleDbDataAdapter oleDbDataAdapter = new OleDbDataAdapter(commandText, _oleDbConnection);
+			OleDbCommandBuilder oleDbCommandBuilder = new OleDbCommandBuilder(oleDbDataAdapter);
 			try
 			{
                 if (CommandTimeout > -1)
                 {
-                    sqlDataAdapter.SelectCommand.CommandTimeout = CommandTimeout;
+                    oleDbDataAdapter.SelectCommand.CommandTimeout = CommandTimeout;
                 }
                 // Insert, update and delete commands are built from this select command, so they
                 // inherit its transaction.
-                sqlDataAdapter.SelectCommand.Transaction = _oleDbTransaction;
-				sqlDataAdapter.Update(dataTable);
+                oleDbDataAdapter.SelectCommand.Transaction = _oleDbTransaction;
+				oleDbDataAdapter.Update(dataTable);
 			}
 			catch
 			{
@@ -113,21 +113,21 @@ namespace Ixvilix.Construction.Systems.DB
 			}
 			finally
 			{
-				sqlDataAdapter.Dispose();
-				sqlCommandBuilder.Dispose();
+				oleDbDataAdapter.Dispose();
+				oleDbCommandBuilder.Dispose();
 			}
 		}
 		public void Execute(string commandText)
 		{
-			OleDbCommand sqlCommand = new OleDbCommand(commandText, _oleDbConnection, _oleDbTransaction);
+			OleDbCommand oleDbCommand = new OleDbCommand(commandText, _oleDbConnection, _oleDbTransaction);
 			try
 			{
                 if (CommandTimeout > -1)
                 {
-                    sqlCommand.CommandTimeout = CommandTimeout;
+                    oleDbCommand.CommandTimeout = CommandTimeout;
                 }
-                sqlCommand.Transaction = _oleDbTransaction;
-				sqlCommand.ExecuteNonQuery();
+                oleDbCommand.Transaction = _oleDbTransaction;
+				oleDbCommand.ExecuteNonQuery();
 			}
 			catch
 			{
@@ -144,7 +144,7 @@ namespace Ixvilix.Construction.Systems.DB
 			}
 			finally
 			{
-				sqlCommand.Dispose();
+				oleDbCommand.Dispose();
 			}
 		}
 	}
