@@ -197,8 +197,8 @@ namespace Ixvilix.Construction.Systems.IO
             }
 
             List<List<string>> csvList = new List<List<string>>();
-            int index1 = 0;
-            int index2 = 0;
+            int fieldStart = 0;
+            int fieldEnd = 0;
             string data = string.Empty;
             List<string> line = new List<string>();
 
@@ -207,57 +207,57 @@ namespace Ixvilix.Construction.Systems.IO
 
             while (true) {
                 // 行頭のホワイトスペースを飛ばす
-                while (index1 < csvString.Length) {
+                while (fieldStart < csvString.Length) {
                     // Leading spaces and tabs before a field are skipped, so whitespace before a
                     // quoted field does not count.
-                    if (csvString[index1] == ' ' || csvString[index1] == Convert.ToChar("\t")) {
-                        index1++;
+                    if (csvString[fieldStart] == ' ' || csvString[fieldStart] == Convert.ToChar("\t")) {
+                        fieldStart++;
                     }
                     else {
                         break;
                     }
                 }
 
-                if (index1 < csvString.Length && csvString[index1] == Convert.ToChar("\"")) {
-                    index2 = index1;
+                if (fieldStart < csvString.Length && csvString[fieldStart] == Convert.ToChar("\"")) {
+                    fieldEnd = fieldStart;
                     while (true) {
                         // Scans for the closing quote; a doubled "" inside the value is skipped by
                         // the step below.
-                        index2 = csvString.IndexOf(Convert.ToChar("\""), index2 + 1);
+                        fieldEnd = csvString.IndexOf(Convert.ToChar("\""), fieldEnd + 1);
 
-                        if (index2 < 0) {
+                        if (fieldEnd < 0) {
                             // An unclosed quote runs to the end of the text.
-                            csvString += "\""; index2 = csvString.Length - 1;
+                            csvString += "\""; fieldEnd = csvString.Length - 1;
                         }
-                        if (index2 + 1 == csvString.Length || csvString[index2 + 1] != Convert.ToChar("\"")) {
+                        if (fieldEnd + 1 == csvString.Length || csvString[fieldEnd + 1] != Convert.ToChar("\"")) {
                             break;  // “の場合は終端
                         }
-                        index2++;   // ”ならスキップ
+                        fieldEnd++;   // ”ならスキップ
                     }
 
                     // Example: for "a""b" this takes the whole quoted text, strips the outer
                     // quotes, then turns "" into ", giving a"b.
-                    data = csvString.Substring(index1, index2 - index1 + 1);
+                    data = csvString.Substring(fieldStart, fieldEnd - fieldStart + 1);
                     data = data.Substring(1, data.Length - 2);  // 先頭と最後の引用符を削除
                     data = data.Replace("\"\"", "\"");  // 引用符をエスケープして表す""を"に変更
 
                     // Anything after the closing quote up to the next comma or newline is
                     // discarded.
-                    index2++;
+                    fieldEnd++;
 
-                    while (index2 < csvString.Length && csvString[index2] != ',' && csvString[index2] != Convert.ToChar("\n")) {
-                        index2++;
+                    while (fieldEnd < csvString.Length && csvString[fieldEnd] != ',' && csvString[fieldEnd] != Convert.ToChar("\n")) {
+                        fieldEnd++;
                     }
                 }
                 else {
-                    index2 = index1;
+                    fieldEnd = fieldStart;
 
                     // Lines are split on \n only; a \r before it is removed by the TrimEnd below.
-                    while (index2 < csvString.Length && csvString[index2] != ',' && csvString[index2] != Convert.ToChar("\n")) {
-                        index2++;
+                    while (fieldEnd < csvString.Length && csvString[fieldEnd] != ',' && csvString[fieldEnd] != Convert.ToChar("\n")) {
+                        fieldEnd++;
                     }
 
-                    data = csvString.Substring(index1, index2 - index1);
+                    data = csvString.Substring(fieldStart, fieldEnd - fieldStart);
                     data = data.TrimEnd();
                 }
 
@@ -273,8 +273,8 @@ namespace Ixvilix.Construction.Systems.IO
                 line.Add(data);
 
                 // 行末の改行なら行の終了
-                if (index2 >= csvString.Length 
-                    || csvString[index2] == Convert.ToChar("\n")) {
+                if (fieldEnd >= csvString.Length 
+                    || csvString[fieldEnd] == Convert.ToChar("\n")) {
 
                     // 行単位の情報に無駄な領域があるかも知れないのでTrimする
                     line.TrimExcess();
@@ -286,13 +286,13 @@ namespace Ixvilix.Construction.Systems.IO
 
                     // Row end and text end are both checked so a final line with no newline is
                     // still added.
-                    if (index2 >= csvString.Length) {
+                    if (fieldEnd >= csvString.Length) {
                         break;  // 文字列の終わりなので完了
                     }
                 }
 
                 // 次の行へ移動
-                index1 = index2 + 1;
+                fieldStart = fieldEnd + 1;
             }
 
             // 無駄な領域を解放してから返す
