@@ -322,11 +322,11 @@ namespace Ixvilix.Construction.Systems.IO
             string csvString = string.Empty;
             string data = string.Empty;
 
-            for (int i1 = 0; i1 < csvList.Count; i1++) {
-                List<string> line = csvList[i1];
+            for (int rowIndex = 0; rowIndex < csvList.Count; rowIndex++) {
+                List<string> line = csvList[rowIndex];
 
-                for (int i2 = 0; i2 < line.Count; i2++) {
-                    data = line[i2];
+                for (int columnIndex = 0; columnIndex < line.Count; columnIndex++) {
+                    data = line[columnIndex];
 
                     // A null cell is written as an empty field, with or without emptyToNull, so
                     // the cells after it keep their columns.
@@ -360,7 +360,7 @@ namespace Ixvilix.Construction.Systems.IO
                         csvString += data;
                     }
 
-                    if (i2 < line.Count - 1) {
+                    if (columnIndex < line.Count - 1) {
                         csvString += Convert.ToString(',');
                     }
                 }
