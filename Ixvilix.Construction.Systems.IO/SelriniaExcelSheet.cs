@@ -303,10 +303,9 @@ namespace Ixvilix.Construction.Systems.IO
         /// <param name="rowsCount">삽입할 행의 갯수</param>
         public virtual void InsertRows(int rowIndex, int rowsCount)
         {
-            // The variable holds the last row, not a column: rowIndex 5 and rowsCount 3 build
-            // "5:7".
-            int toColumn = rowIndex + rowsCount - 1;
-            string range = rowIndex.ToString() + ":" + toColumn.ToString();
+            // toRow holds the last row: rowIndex 5 and rowsCount 3 build "5:7".
+            int toRow = rowIndex + rowsCount - 1;
+            string range = rowIndex.ToString() + ":" + toRow.ToString();
             InsertRows(range);
         }
         /// <summary>
@@ -346,10 +345,9 @@ namespace Ixvilix.Construction.Systems.IO
         /// <param name="rowsCount">삭제할 행의 갯수</param>
         public virtual void DeleteRows(int rowIndex, int rowsCount)
         {
-            // The variable holds the last row, not a column: rowIndex 5 and rowsCount 3 build
-            // "5:7".
-            int toColumn = rowIndex + rowsCount - 1;
-            string range = rowIndex.ToString() + ":" + toColumn.ToString();
+            // toRow holds the last row: rowIndex 5 and rowsCount 3 build "5:7".
+            int toRow = rowIndex + rowsCount - 1;
+            string range = rowIndex.ToString() + ":" + toRow.ToString();
             DeleteRows(range);
         }
 
