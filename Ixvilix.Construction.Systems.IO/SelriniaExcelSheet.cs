@@ -737,11 +737,11 @@ namespace Ixvilix.Construction.Systems.IO
             // Setting the current height under a locked ratio makes Excel recompute the width from
             // the shape's proportions, restoring a stretched shape to its own ratio.
             float oldHeight = shape.Height;
-            Microsoft.Office.Core.MsoTriState isEquals = shape.LockAspectRatio;
+            Microsoft.Office.Core.MsoTriState oldLockAspectRatio = shape.LockAspectRatio;
             shape.LockAspectRatio = Microsoft.Office.Core.MsoTriState.msoTrue;
             shape.Height = oldHeight;
             // The caller's lock setting is put back so only the size changes.
-            shape.LockAspectRatio = isEquals;
+            shape.LockAspectRatio = oldLockAspectRatio;
         }
 
         /// <summary>
