@@ -768,15 +768,15 @@ namespace Ixvilix.Construction.Systems.IO
         /// <summary>
         /// 도형의 이름 존재 여부를 확인합니다.
         /// </summary>
-        public bool ShapeExists(String index)
+        public bool ShapeExists(String shapeName)
         {
             List<String> shapenames = GetShapeNames();
 
             // The match is exact and case-sensitive, while Excel's own name lookup is not, so a
             // name that differs only in case reports false.
-            return shapenames.Exists(delegate(String row)
+            return shapenames.Exists(delegate(String name)
             {
-                return row == index;
+                return name == shapeName;
             });
         }
 
