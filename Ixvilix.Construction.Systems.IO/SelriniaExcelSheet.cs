@@ -747,9 +747,9 @@ namespace Ixvilix.Construction.Systems.IO
         /// <summary>
         /// 지정된 도형을 가져옵니다.
         /// </summary>
-        public SelriniaExcelShape GetShape(String index)
+        public SelriniaExcelShape GetShape(String shapeName)
         {
-            return new SelriniaExcelShape((Microsoft.Office.Interop.Excel.Shape)this._sheet.Shapes.Item(index));
+            return new SelriniaExcelShape((Microsoft.Office.Interop.Excel.Shape)this._sheet.Shapes.Item(shapeName));
         }
 
         /// <summary>
