@@ -749,7 +749,7 @@ namespace Ixvilix.Construction.Systems.IO
         /// </summary>
         public SelriniaExcelShape GetShape(String shapeName)
         {
-            return new SelriniaExcelShape((Microsoft.Office.Interop.Excel.Shape)this._sheet.Shapes.Item(shapeName));
+            return new SelriniaExcelShape(this._sheet.Shapes.Item(shapeName));
         }
 
         /// <summary>
