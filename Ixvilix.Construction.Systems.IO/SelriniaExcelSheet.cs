@@ -355,23 +355,23 @@ namespace Ixvilix.Construction.Systems.IO
         /// 지정된 열을 선택하여 가져옵니다.
         /// </summary>
         /// <param name="column">가져올 열의 시작 인덱스입니다. (AZ 호환 안됨)</param>
-        /// <param name="line">가져올 열의 갯수</param>
-        public virtual SelriniaExcelRange SelectColumns(Int32 column, Int32 line)
+        /// <param name="columnsCount">가져올 열의 갯수</param>
+        public virtual SelriniaExcelRange SelectColumns(Int32 column, Int32 columnsCount)
         {
             // The range always starts at row 1 and ends at the used range's last row, so a used
             // area that does not start at row 1 is taken whole.
-            return new SelriniaExcelRange(_sheet.get_Range(_sheet.Cells[1, column], _sheet.Cells[_sheet.UsedRange.Row + _sheet.UsedRange.Rows.Count - 1, column + line - 1]));
+            return new SelriniaExcelRange(_sheet.get_Range(_sheet.Cells[1, column], _sheet.Cells[_sheet.UsedRange.Row + _sheet.UsedRange.Rows.Count - 1, column + columnsCount - 1]));
         }
         /// <summary>
         /// 지정된 행을 선택하여 가져옵니다.
         /// </summary>
         /// <param name="row">가져올 행의 시작 인덱스입니다.</param>
-        /// <param name="line">가져올 행의 갯수</param>
-        public virtual SelriniaExcelRange SelectRows(Int32 row, Int32 line)
+        /// <param name="rowsCount">가져올 행의 갯수</param>
+        public virtual SelriniaExcelRange SelectRows(Int32 row, Int32 rowsCount)
         {
             // The range always starts at column 1 and ends at the used range's last column, as
             // SelectColumns does with rows.
-            return new SelriniaExcelRange(_sheet.get_Range(_sheet.Cells[row, 1], _sheet.Cells[row + line - 1, _sheet.UsedRange.Column + _sheet.UsedRange.Columns.Count - 1]));
+            return new SelriniaExcelRange(_sheet.get_Range(_sheet.Cells[row, 1], _sheet.Cells[row + rowsCount - 1, _sheet.UsedRange.Column + _sheet.UsedRange.Columns.Count - 1]));
         }
 
         #endregion
