@@ -181,15 +181,15 @@ namespace Ixvilix.Construction.Systems.IO
         public virtual List<List<string>> List {
             get {
                 List<List<string>> list = new List<List<string>>();
-                List<string> li = null;
+                List<string> row = null;
 
                 object cell_value;
                 // Rows.Count is read through COM on each loop pass; with large ranges every cell
                 // read is a separate interop call.
                 for (int y = 0; y < this._range.Rows.Count; y++) {
                     // 行分、リスト追加
-                    li = new List<string>();
-                    list.Add(li);
+                    row = new List<string>();
+                    list.Add(row);
 
                     for (int x = 0; x < this._range.Columns.Count; x++) {
                         // Excel's Cells indexer is 1-based, hence the +1 on both indexes.
@@ -198,10 +198,10 @@ namespace Ixvilix.Construction.Systems.IO
                         // Empty cells become "" so every inner list has exactly Columns.Count
                         // items.
                         if (cell_value == null) {
-                            li.Add("");
+                            row.Add("");
                         }
                         else {
-                            li.Add(cell_value.ToString());
+                            row.Add(cell_value.ToString());
                         }
                     }
                 }
