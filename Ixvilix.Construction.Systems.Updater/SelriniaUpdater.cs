@@ -375,10 +375,10 @@ namespace Ixvilix.Construction.Systems.Updater {
             SelriniaZip.Extract(_downloadFileName, _extractPath);
 
             // 主プログラムファイル
-            string exeName = Path.Combine(_extractPath, _exeName);
+            string exePath = Path.Combine(_extractPath, _exeName);
 
             // 起動
-            SelriniaDiagnostics.StartProcess(exeName, null, false);
+            SelriniaDiagnostics.StartProcess(exePath, null, false);
         }
 
         /// <summary>
