@@ -421,7 +421,7 @@ namespace Ixvilix.Construction.Windows.Drawing
 			float specifiedWidth = Math.Abs(pagesize.Width);
 			float remindWidth = specifiedWidth - textWidth;
 			float moveWidth = 0.0f;
-			float testertWidth = 0.0f;
+			float halfWidthSpacing = 0.0f;
 			// Spacing is spread over the gaps between characters; a one-character string has no
 			// gap and keeps zero spacing.
 			if (textLength > 1)
@@ -431,7 +431,7 @@ namespace Ixvilix.Construction.Windows.Drawing
 				moveWidth = remindWidth / (textLength - 1);
 				// Half pitch: extra width split per half-width unit, so a full-width character
 				// gets twice the gap of a half-width one.
-				testertWidth = remindWidth / (textHalfWidthLength - 1);
+				halfWidthSpacing = remindWidth / (textHalfWidthLength - 1);
 			}
 
 			//SmoothingModeを保存
@@ -484,7 +484,7 @@ namespace Ixvilix.Construction.Windows.Drawing
 					switch (fontInfo.Pitch)
 					{
 						case SelriniaFontInfo.PitchType.Half:
-							retArray[i + 1] = retArray[i] + chrWidth + (testertWidth * halfWidthLength);
+							retArray[i + 1] = retArray[i] + chrWidth + (halfWidthSpacing * halfWidthLength);
 							break;
 						case SelriniaFontInfo.PitchType.Even:
 							retArray[i + 1] = retArray[i] + chrWidth + moveWidth;
