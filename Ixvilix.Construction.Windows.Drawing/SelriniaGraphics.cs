@@ -460,15 +460,15 @@ namespace Ixvilix.Construction.Windows.Drawing
 			_graphics.SmoothingMode = tempSmoothingMode;
 			_graphics.TextRenderingHint = tempTextRenderingHint;
 
-			float[] retArray = new float[textLength];
+			float[] xPositions = new float[textLength];
 			// The first glyph is shifted left by its measured left bearing so the ink begins at
 			// the requested X.
-			retArray[0] = pagepoint.X - GetRectangle(text.Substring(0, 1), font).Left;
+			xPositions[0] = pagepoint.X - GetRectangle(text.Substring(0, 1), font).Left;
 
 			if (fontInfo.Pitch == SelriniaFontInfo.PitchType.Normal)
 			{
 				// Normal pitch draws the whole string at once and ignores the stretch width.
-				_graphics.DrawString(text, font, fontInfo.Brush, retArray[0], pagepoint.Y);
+				_graphics.DrawString(text, font, fontInfo.Brush, xPositions[0], pagepoint.Y);
 			}
 			else
 			{
@@ -484,10 +484,10 @@ namespace Ixvilix.Construction.Windows.Drawing
 					switch (fontInfo.Pitch)
 					{
 						case SelriniaFontInfo.PitchType.Half:
-							retArray[i + 1] = retArray[i] + chrWidth + (halfWidthSpacing * halfWidthLength);
+							xPositions[i + 1] = xPositions[i] + chrWidth + (halfWidthSpacing * halfWidthLength);
 							break;
 						case SelriniaFontInfo.PitchType.Even:
-							retArray[i + 1] = retArray[i] + chrWidth + moveWidth;
+							xPositions[i + 1] = xPositions[i] + chrWidth + moveWidth;
 							break;
 					}
 
@@ -496,7 +496,7 @@ namespace Ixvilix.Construction.Windows.Drawing
 				for (int i = 0; i < textLength; i++)
 				{
 					string chr = text.Substring(i, 1);
-					_graphics.DrawString(chr, font, fontInfo.Brush, retArray[i], pagepoint.Y);
+					_graphics.DrawString(chr, font, fontInfo.Brush, xPositions[i], pagepoint.Y);
 				}
 			}
 
