@@ -120,23 +120,23 @@ namespace Ixvilix.Construction.Windows.Drawing
 
 		public SizeF ConvertToDrawSize(SizeF pageSize)
 		{
-			SizeF point = pageSize;
-			point.Width *= _userCoord.Width / _pageCoord.Width;
-			point.Height *= _userCoord.Height / _pageCoord.Height;
-			point.Width *= _drawCoord.Width / _drawArea.Width;
-			point.Height *= _drawCoord.Height / _drawArea.Height;
-			return point;
+			SizeF size = pageSize;
+			size.Width *= _userCoord.Width / _pageCoord.Width;
+			size.Height *= _userCoord.Height / _pageCoord.Height;
+			size.Width *= _drawCoord.Width / _drawArea.Width;
+			size.Height *= _drawCoord.Height / _drawArea.Height;
+			return size;
 		}
 
 		public SizeF ConvertToPageSize(SizeF drawSize)
 		{
-			SizeF point = drawSize;
+			SizeF size = drawSize;
 			// Sizes use only the ratios, without offsets, so they stay lengths and not positions.
-			point.Width *= _drawArea.Width / _drawCoord.Width;
-			point.Height *= _drawArea.Height / _drawCoord.Height;
-			point.Width *= _pageCoord.Width / _userCoord.Width;
-			point.Height *= _pageCoord.Height / _userCoord.Height;
-			return point;
+			size.Width *= _drawArea.Width / _drawCoord.Width;
+			size.Height *= _drawArea.Height / _drawCoord.Height;
+			size.Width *= _pageCoord.Width / _userCoord.Width;
+			size.Height *= _pageCoord.Height / _userCoord.Height;
+			return size;
 		}
 
 		public object Clone()
