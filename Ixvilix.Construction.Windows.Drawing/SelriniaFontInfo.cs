@@ -162,7 +162,7 @@ namespace Ixvilix.Construction.Windows.Drawing
 						size = _size * targetDpi / 72;
 						break;
 					case SelriniaGraphics.DeviceType.Printer:
-						size = (float)(_size * 100 / 72);
+						size = _size * 100 / 72;
 						break;
 				}
 			}
