@@ -66,8 +66,8 @@ namespace Ixvilix.Construction.Systems.License
 
         private Panel selriniaPanel1;
         private Panel selriniaPanel2;
-        private Color _color1;
-        private Color _color2;
+        private Color _titleBackColor;
+        private Color _titleForeColor;
 
         #endregion フィールド変数定義
 
@@ -355,8 +355,8 @@ namespace Ixvilix.Construction.Systems.License
             pnlFreeMessage.Visible = false;
             // Keeps the designer's title colours so Form_Load can restore them or swap them. This
             // must run after InitializeComponent, or it would capture defaults.
-            _color1 = lblTitle.BackColor;
-            _color2 = lblTitle.ForeColor;
+            _titleBackColor = lblTitle.BackColor;
+            _titleForeColor = lblTitle.ForeColor;
         }
 
         #endregion コンストラクタ
@@ -403,8 +403,8 @@ namespace Ixvilix.Construction.Systems.License
                     this.pnlFreeMessage.Visible = false;
                     this.lblExpiredDateText1.Text = "ライセンス有効期限";
                     this.lblExpiredDateText2.Text = "日";
-                    this.lblTitle.BackColor = _color1;
-                    this.lblTitle.ForeColor = _color2;
+                    this.lblTitle.BackColor = _titleBackColor;
+                    this.lblTitle.ForeColor = _titleForeColor;
                     break;
                 case UseStyleItem.AcceptCount:
                     this.pnlExpiredDate.Visible = true;
@@ -413,14 +413,14 @@ namespace Ixvilix.Construction.Systems.License
                     this.lblExpiredDateText2.Text = "回";
                     // The remaining-launches style swaps the title's background and text colours
                     // so it looks different from the expiry style.
-                    this.lblTitle.BackColor = _color2;
-                    this.lblTitle.ForeColor = _color1;
+                    this.lblTitle.BackColor = _titleForeColor;
+                    this.lblTitle.ForeColor = _titleBackColor;
                     break;
                 case UseStyleItem.FreeMessage:
                     this.pnlExpiredDate.Visible = false;
                     this.pnlFreeMessage.Visible = true;
-                    this.lblTitle.BackColor = _color1;
-                    this.lblTitle.ForeColor = _color2;
+                    this.lblTitle.BackColor = _titleBackColor;
+                    this.lblTitle.ForeColor = _titleForeColor;
                     break;
                 default:
                     break;
