@@ -646,10 +646,10 @@ namespace Ixvilix.Construction.Windows.Controls
                 if (_setFormModified)
                 {
                     // フォームの ControlsModified プロパティを True に設定する
-                    Form _form = this.FindForm();
-                    if (_form is SelriniaForm)
+                    Form form = this.FindForm();
+                    if (form is SelriniaForm)
                     {
-                        ((SelriniaForm)_form).ControlsModified = true;
+                        ((SelriniaForm)form).ControlsModified = true;
                     }
                 }
 
