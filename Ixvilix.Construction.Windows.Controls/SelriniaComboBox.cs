@@ -447,8 +447,8 @@ namespace Ixvilix.Construction.Windows.Controls
                                     // fractional number is rounded to the nearest Int32 by
                                     // Convert.ToInt32; a value outside the Int32 range throws
                                     // OverflowException.
-                                    decimal s = Convert.ToDecimal(TextAdjuster.GetNumberString(base.Value), TextAdjuster.Culture);
-                                    value = Convert.ToInt32(s);
+                                    decimal number = Convert.ToDecimal(TextAdjuster.GetNumberString(base.Value), TextAdjuster.Culture);
+                                    value = Convert.ToInt32(number);
                                     break;
                                 }
                         }
@@ -511,8 +511,8 @@ namespace Ixvilix.Construction.Windows.Controls
                                             // A string is parsed the same way as in the getter, so
                                             // it must hold a number; a non-numeric string makes
                                             // Convert throw.
-                                            decimal s = Convert.ToDecimal(TextAdjuster.GetNumberString((string)value), TextAdjuster.Culture);
-                                            base.Value = Convert.ToInt32(s).ToString(_inputFormat, TextAdjuster.Culture);
+                                            decimal number = Convert.ToDecimal(TextAdjuster.GetNumberString((string)value), TextAdjuster.Culture);
+                                            base.Value = Convert.ToInt32(number).ToString(_inputFormat, TextAdjuster.Culture);
                                         }
                                         else
                                         {
