@@ -840,7 +840,7 @@ namespace Ixvilix.Construction.Windows.Controls
             {
                 get
                 {
-                    return (RadioItem)base[index];
+                    return base[index];
                 }
             }
             #endregion
