@@ -1173,12 +1173,12 @@ namespace Ixvilix.Construction.Windows.Controls
                 // The old value has to be read before base.OnClick. The base click checks this
                 // button, and after that Value would already equal _value, so no change would ever
                 // be seen.
-                int? value = selriniaRadioGroup.Value;
+                int? oldValue = selriniaRadioGroup.Value;
 
                 base.OnClick(e);
 
                 //現在値と別の値のラジオボタンが選択された場合
-                if (_value != value)
+                if (_value != oldValue)
                 {
                     selriniaRadioGroup.Modified = true;
                     // Validate runs validation on the form, and the group's OnValidated then
