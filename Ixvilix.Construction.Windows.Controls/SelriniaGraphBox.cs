@@ -109,14 +109,14 @@ namespace Ixvilix.Construction.Windows.Controls
         /// 描画対象である SelriniaGraphBox のイメージレイアウトを取得または設定します。
         /// </summary>
 
-        [DefaultValue((ImageLayout)ImageLayout.None)]
+        [DefaultValue(ImageLayout.None)]
         public new ImageLayout BackgroundImageLayout { get { return base.BackgroundImageLayout; } set { base.BackgroundImageLayout = value; } }
 
         /// <summary>
         /// 描画対象である SelriniaGraphBox の境界線の外観を取得または設定します。
         /// </summary>
 
-        [DefaultValue((BorderStyle)BorderStyle.FixedSingle)]
+        [DefaultValue(BorderStyle.FixedSingle)]
         public new BorderStyle BorderStyle { get { return base.BorderStyle; } set { base.BorderStyle = value; } }
 
         #endregion
