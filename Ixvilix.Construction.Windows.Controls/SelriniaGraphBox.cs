@@ -182,11 +182,11 @@ namespace Ixvilix.Construction.Windows.Controls
                 }
                 // Both the old and the new point are redrawn after the field changes, because
                 // RefreshPlotPoint reads ActivePoint to choose the active or normal look.
-                GraphPoint row = _activePoint;
+                GraphPoint previousPoint = _activePoint;
                 _activePoint = value;
-                if (row != null)
+                if (previousPoint != null)
                 {
-                    row.Base.RefreshPlotPoint();
+                    previousPoint.Base.RefreshPlotPoint();
                 }
                 if (_activePoint != null)
                 {
