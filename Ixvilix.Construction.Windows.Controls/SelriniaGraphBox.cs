@@ -250,8 +250,7 @@ namespace Ixvilix.Construction.Windows.Controls
             // ClientSize, and Graphics stays null until this is called.
             this.Image = new Bitmap(this.ClientSize.Width, this.ClientSize.Height);
             this._baseGraphics = System.Drawing.Graphics.FromImage(this.Image);
-            SelriniaCoordInfo _coordInfo = new SelriniaCoordInfo(Image.Size);
-            this._graphics = new SelriniaGraphics(this._baseGraphics, SelriniaGraphics.DeviceType.Video, _coordInfo);
+            this._graphics = new SelriniaGraphics(this._baseGraphics, SelriniaGraphics.DeviceType.Video, new SelriniaCoordInfo(Image.Size));
         }
 
         /// <summary>
