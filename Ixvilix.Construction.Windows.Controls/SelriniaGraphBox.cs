@@ -326,10 +326,10 @@ namespace Ixvilix.Construction.Windows.Controls
         {
             if (_setFormModified)
             {
-                Form _basForm = this.FindForm();
-                if (_basForm is SelriniaForm)
+                Form _form = this.FindForm();
+                if (_form is SelriniaForm)
                 {
-                    ((SelriniaForm)_basForm).ControlsModified = true;
+                    ((SelriniaForm)_form).ControlsModified = true;
                 }
             }
             if (_evtValueModified != null)
