@@ -781,7 +781,7 @@ namespace Ixvilix.Construction.Windows.Controls
                 // The check box always sits inside _panel, which sits inside the SelriniaCheckBox, so
                 // Parent.Parent is the owner; hosting it any other way makes this cast fail before
                 // the click is handled.
-                SelriniaCheckBox m = (SelriniaCheckBox)this.Parent.Parent;
+                SelriniaCheckBox selriniaCheckBox = (SelriniaCheckBox)this.Parent.Parent;
 
                 // クリックされると、チェック状態、文字色、背景色を更新する。
                 base.OnClick(e);
@@ -797,7 +797,7 @@ namespace Ixvilix.Construction.Windows.Controls
                 }
 
                 // 変更フラグを立てる。
-                m.Modified = true;
+                selriniaCheckBox.Modified = true;
 
                 // Validatedイベント発行しValueModifiedイベントを発生させる。
                 this.FindForm().Validate();
