@@ -228,7 +228,7 @@ namespace Ixvilix.Construction.Windows.Controls
                 {
 
                     // 有効な文字のみを取る
-                    decimal moji = Convert.ToDecimal(GetNumberString(target), Culture);
+                    decimal number = Convert.ToDecimal(GetNumberString(target), Culture);
 
                     // フォーマットを1文字ずつ見て小数点の前後に何桁ずつ入っているか調べる
                     bool decimalFlag = false;
@@ -259,7 +259,7 @@ namespace Ixvilix.Construction.Windows.Controls
                     }
 
                     // 値が負の場合次の処理を行う
-                    if (Math.Sign(moji) == -1 & numCountBeforeDecimal >= 1)
+                    if (Math.Sign(number) == -1 & numCountBeforeDecimal >= 1)
                     {
                         // 見えなくなるマイナス記号分だけ整数部の桁を減らす(温情)
                         numCountBeforeDecimal = numCountBeforeDecimal - 1;
@@ -268,13 +268,13 @@ namespace Ixvilix.Construction.Windows.Controls
                     decimal divTarget = (decimal)Math.Pow(10, numCountBeforeDecimal);
                     // High digits are dropped without rounding. For example, with 4 integer
                     // digits, 12345.678 becomes 2345.678.
-                    moji = moji - (Math.Truncate(moji / divTarget) * divTarget);
+                    number = number - (Math.Truncate(number / divTarget) * divTarget);
                     divTarget = (decimal)Math.Pow(10, numCountAfterDecimal);
                     // Extra decimals are truncated, not rounded. For example, with 2 decimals,
                     // 2345.678 becomes 2345.67.
-                    moji = Math.Truncate(moji * divTarget) / divTarget;
+                    number = Math.Truncate(number * divTarget) / divTarget;
                     // The output is capped at the byte length of the format string itself.
-                    result = GetSubstring(moji.ToString(format, Culture), 0, format.Length);
+                    result = GetSubstring(number.ToString(format, Culture), 0, format.Length);
 
                     // "." が記述されている場合は余分な "." を取り除く
                     if (result.IndexOf(".") > -1)
