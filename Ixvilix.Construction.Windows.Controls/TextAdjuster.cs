@@ -100,7 +100,7 @@ namespace Ixvilix.Construction.Windows.Controls
             // Zero lines, a negative length or null input all give an empty string.
             if (value != null && length >= 0 && lineCount > 0)
             {
-                string[] lines = new string[] { "\r\n", "\r", "\n" };
+                string[] lineBreaks = new string[] { "\r\n", "\r", "\n" };
                 string newLine = "\r\n";
                 string target = value;
 
@@ -146,7 +146,7 @@ namespace Ixvilix.Construction.Windows.Controls
 
                 // CRLF is listed before CR and LF so it splits as one break and not two. Lines
                 // beyond lineCount are discarded.
-                string[] separatedValues = result.Split(lines, StringSplitOptions.None);
+                string[] separatedValues = result.Split(lineBreaks, StringSplitOptions.None);
                 if (separatedValues.Length > lineCount)
                 {
                     Array.Resize(ref separatedValues, lineCount);
