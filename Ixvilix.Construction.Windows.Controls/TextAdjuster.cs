@@ -384,7 +384,7 @@ namespace Ixvilix.Construction.Windows.Controls
                     var moji = value.Substring(i, 1);
 
                     // 1文字のバイト数を取得
-                    int checkCount = TextAdjuster.GetSjisByteLength(moji);
+                    int charLength = TextAdjuster.GetSjisByteLength(moji);
 
                     // Scanning stops once the byte offset passes the end, so the rest of the
                     // string is never measured.
@@ -393,7 +393,7 @@ namespace Ixvilix.Construction.Windows.Controls
                         break;
                     }
 
-                    if (checkCount == 1)
+                    if (charLength == 1)
                     {
                         // 1byte文字列の場合
 
@@ -403,7 +403,7 @@ namespace Ixvilix.Construction.Windows.Controls
                             result += moji;
                         }
                     }
-                    else if (checkCount == 2)
+                    else if (charLength == 2)
                     {
                         // 2byte文字列の場合
 
@@ -425,7 +425,7 @@ namespace Ixvilix.Construction.Windows.Controls
 
                     }
 
-                    byteLength += checkCount;
+                    byteLength += charLength;
 
                 }
 
