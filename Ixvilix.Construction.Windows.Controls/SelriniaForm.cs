@@ -400,7 +400,7 @@ namespace Ixvilix.Construction.Windows.Controls
         /// </summary>
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
-            bool isKey = false;
+            bool processed = false;
             bool isNext = true;
 
             // A focused SelriniaFrame, or Enter handling set to None, turns off Enter navigation.
@@ -431,33 +431,33 @@ namespace Ixvilix.Construction.Windows.Controls
                             // Focus first moves within the split container without wrapping. If
                             // focus did not move, it has reached the edge, so the form moves to
                             // its next control instead.
-                            isKey = sp.SelectNextControl(sp.ActiveControl, true, true, true, false);
+                            processed = sp.SelectNextControl(sp.ActiveControl, true, true, true, false);
                             if (sp.ActiveControl == prevControl)
                             {
-                                isKey = this.SelectNextControl(this.ActiveControl, true, true, true, true);
+                                processed = this.SelectNextControl(this.ActiveControl, true, true, true, true);
                             }
                         }
                         else if ((keyData & Keys.Modifiers) == Keys.Shift)
                         {
-                            isKey = sp.SelectNextControl(sp.ActiveControl, false, true, true, false);
+                            processed = sp.SelectNextControl(sp.ActiveControl, false, true, true, false);
                             if (sp.ActiveControl == prevControl)
                             {
-                                isKey = this.SelectNextControl(this.ActiveControl, false, true, true, true);
+                                processed = this.SelectNextControl(this.ActiveControl, false, true, true, true);
                             }
                         }
                     }
                     else if ((keyData & Keys.Modifiers) == 0)
                     {
-                        isKey = this.SelectNextControl(this.ActiveControl, true, true, true, true);
+                        processed = this.SelectNextControl(this.ActiveControl, true, true, true, true);
                     }
                     else if ((keyData & Keys.Modifiers) == Keys.Shift)
                     {
-                        isKey = this.SelectNextControl(this.ActiveControl, false, true, true, true);
+                        processed = this.SelectNextControl(this.ActiveControl, false, true, true, true);
                     }
                 }
             }
             // Returning true consumes Enter so the focused control does not process it as well.
-            if (isKey)
+            if (processed)
             {
                 return true;
             }
