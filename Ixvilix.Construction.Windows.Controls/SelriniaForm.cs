@@ -466,7 +466,7 @@ namespace Ixvilix.Construction.Windows.Controls
         }
 
         /// <summary>
-        /// SelriniaSheetとSfcTabControl含め多段構造の場合に、スクロールした位置をリセットする
+        /// SelriniaSheetとSelriniaTabControl含め多段構造の場合に、スクロールした位置をリセットする
         /// </summary>
         protected override Point ScrollToControl(Control activeControl)
         {
