@@ -252,21 +252,21 @@ namespace Ixvilix.Construction.Windows.Controls
             // When true, Enter moves focus. None turns this off entirely. Default turns it off
             // while a SelriniaButton is active, so Enter still reaches the button. WithButton moves
             // focus even from a button.
-            Boolean isRemoveButtonState = true;
+            Boolean isNext = true;
 
             if (_processReturnKey == ProcessReturnKeyItem.None)
             {
-                isRemoveButtonState = false;
+                isNext = false;
             }
             else if (_processReturnKey == ProcessReturnKeyItem.Default && ActiveControl is SelriniaButton)
             {
-                isRemoveButtonState = false;
+                isNext = false;
             }
 
             // Returnキーを押した場合
             if ((keyData & Keys.KeyCode) == Keys.Return)
             {
-                if (isRemoveButtonState)
+                if (isNext)
                 {
                     // A split container keeps its own focus order, so the move is tried inside it
                     // first.
