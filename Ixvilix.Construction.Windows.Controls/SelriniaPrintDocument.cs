@@ -275,11 +275,11 @@ namespace Ixvilix.Construction.Windows.Controls
             // chosen kind, the page size is also left unchanged.
             if (_paperKind != PaperKind.Custom)
             {
-                foreach (PaperSize obj in PrinterSettings.PaperSizes)
+                foreach (PaperSize paperSize in PrinterSettings.PaperSizes)
                 {
-                    if (_paperKind == obj.Kind)
+                    if (_paperKind == paperSize.Kind)
                     {
-                        e.PageSettings.PaperSize = obj;
+                        e.PageSettings.PaperSize = paperSize;
                         break;
                     }
                 }
