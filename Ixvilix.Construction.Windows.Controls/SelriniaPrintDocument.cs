@@ -400,7 +400,6 @@ namespace Ixvilix.Construction.Windows.Controls
         /// <returns>1/100 インチ単位の値</returns>
         private float UnitConvertToHundredthsAnInch(float fromValue)
         {
-            float toValue;
             double work;
 
             work = (double)fromValue;
@@ -409,9 +408,7 @@ namespace Ixvilix.Construction.Windows.Controls
             work = PrinterUnitConvert.Convert(work, PrinterUnit.TenthsOfAMillimeter, PrinterUnit.HundredthsOfAMillimeter);
             work = PrinterUnitConvert.Convert(work, PrinterUnit.TenthsOfAMillimeter, PrinterUnit.Display);
 
-            toValue = (float)work;
-
-            return toValue;
+            return (float)work;
         }
 
         /// <summary>
