@@ -311,13 +311,13 @@ namespace Ixvilix.Construction.Windows.Controls
             borderPen.Dispose();
             borderPath.Dispose();
 
-            SolidBrush redBrush = new SolidBrush(ForeColor);
+            SolidBrush textBrush = new SolidBrush(ForeColor);
             // The caption is shifted by the side padding and reset to its measured width so it
             // sits centred in the gap.
             textRect.X += fontRadius;
             textRect.Width = (int)Math.Ceiling(textSize.Width);
-            e.Graphics.DrawString(Text, Font, redBrush, textRect);
-            redBrush.Dispose();
+            e.Graphics.DrawString(Text, Font, textBrush, textRect);
+            textBrush.Dispose();
         }
 
     }
