@@ -336,7 +336,7 @@ namespace Ixvilix.Construction.Activation.ActClient
             // This is a snapshot of this PC, used below to check whether the returned licence's
             // hardware hash belongs here.
             SelriniaLicenseFile clientLicense = SelriniaActivation.CollectComputerDiagnostics(null);
-            SelriniaLicenseFile resneseLicense = null;
+            SelriniaLicenseFile responseLicense = null;
 
             // ライセンスサーバに依頼
             DoActivationRequest launchRequest = new DoActivationRequest();
@@ -369,29 +369,29 @@ namespace Ixvilix.Construction.Activation.ActClient
             if (response.Body.DoActivationResult.ErrorCode == ErrorCode.CHECK_OK)
             {
                 // サーバからの応答を復号化
-                resneseLicense = SelriniaActivation.DecryptResponseLicense(response.Body.DoActivationResult.LicenseFile);
+                responseLicense = SelriniaActivation.DecryptResponseLicense(response.Body.DoActivationResult.LicenseFile);
 
                 // ライセンス情報取得後、実行環境設定
-                SelriniaActivation.ErrorCode errorCode = SelriniaActivation.UpdateLicenseEnvironment(resneseLicense.PackageAsmName, resneseLicense);
+                SelriniaActivation.ErrorCode errorCode = SelriniaActivation.UpdateLicenseEnvironment(responseLicense.PackageAsmName, responseLicense);
 
                 if (errorCode == SelriniaActivation.ErrorCode.CHECK_OK)
                 {
-                    _licenseFile = resneseLicense;
+                    _licenseFile = responseLicense;
 
                     string removeLic = null;
 
                     // If the hash does not match this PC, the installed licence file is found by
                     // product key among the package's licence paths. Otherwise the package's
                     // standard licence file name is used.
-                    bool isValidHash = SelriniaActivation.VerfyLicenseHardwareHash(resneseLicense, clientLicense);
+                    bool isValidHash = SelriniaActivation.VerfyLicenseHardwareHash(responseLicense, clientLicense);
                     if (isValidHash == false)
                     {
-                        List<string> licensePathList = SelriniaActivation.GetLicensePaths(resneseLicense.PackageAsmName);
+                        List<string> licensePathList = SelriniaActivation.GetLicensePaths(responseLicense.PackageAsmName);
 
                         foreach (string licenseFilePath in licensePathList)
                         {
                             SelriniaLicenseFile license = SelriniaActivation.LoadLicense(licenseFilePath);
-                            if (license.ProductKeyCode == resneseLicense.ProductKeyCode)
+                            if (license.ProductKeyCode == responseLicense.ProductKeyCode)
                             {
                                 removeLic = licenseFilePath;
                                 break;
@@ -400,7 +400,7 @@ namespace Ixvilix.Construction.Activation.ActClient
                     }
                     else
                     {
-                        removeLic = SelriniaActivation.GetLicFileName(resneseLicense.PackageAsmName);
+                        removeLic = SelriniaActivation.GetLicFileName(responseLicense.PackageAsmName);
                     }
 
                     if (removeLic != null)
@@ -408,9 +408,9 @@ namespace Ixvilix.Construction.Activation.ActClient
                         // The file chosen above is read back from disk and passed to
                         // UpdateLicenseEnvironment again.
                         SelriniaLicenseFile license = SelriniaActivation.LoadLicense(removeLic);
-                        SelriniaActivation.UpdateLicenseEnvironment(resneseLicense.PackageAsmName, license);
+                        SelriniaActivation.UpdateLicenseEnvironment(responseLicense.PackageAsmName, license);
 
-                        _licenseFile = resneseLicense;
+                        _licenseFile = responseLicense;
                     }
                 }
                 else if (errorCode != SelriniaActivation.ErrorCode.CHECK_OK)
@@ -460,9 +460,9 @@ namespace Ixvilix.Construction.Activation.ActClient
 
             // ハッシュ
             bool isNotMatchHash = false;
-            // resneseLicense is non-null here, because returnValue stays true only on the path
+            // responseLicense is non-null here, because returnValue stays true only on the path
             // where it was decrypted and installed successfully.
-            if (returnValue) isNotMatchHash = (SelriniaActivation.VerfyLicenseHardwareHash(resneseLicense, clientLicense) == false);
+            if (returnValue) isNotMatchHash = (SelriniaActivation.VerfyLicenseHardwareHash(responseLicense, clientLicense) == false);
 
             // ファイルエクスポート
             if (returnValue && isNotMatchHash)
@@ -489,7 +489,7 @@ namespace Ixvilix.Construction.Activation.ActClient
                 // is still returned.
                 if (result == DialogResult.Cancel) return returnValue;
 
-                SelriniaActivation.SaveLicense(fileName, resneseLicense);
+                SelriniaActivation.SaveLicense(fileName, responseLicense);
             }
 
             return returnValue;
