@@ -378,7 +378,7 @@ namespace Ixvilix.Construction.Activation.ActClient
                 {
                     _licenseFile = responseLicense;
 
-                    string removeLic = null;
+                    string installedLicensePath = null;
 
                     // If the hash does not match this PC, the installed licence file is found by
                     // product key among the package's licence paths. Otherwise the package's
@@ -393,21 +393,21 @@ namespace Ixvilix.Construction.Activation.ActClient
                             SelriniaLicenseFile license = SelriniaActivation.LoadLicense(licenseFilePath);
                             if (license.ProductKeyCode == responseLicense.ProductKeyCode)
                             {
-                                removeLic = licenseFilePath;
+                                installedLicensePath = licenseFilePath;
                                 break;
                             }
                         }
                     }
                     else
                     {
-                        removeLic = SelriniaActivation.GetLicFileName(responseLicense.PackageAsmName);
+                        installedLicensePath = SelriniaActivation.GetLicFileName(responseLicense.PackageAsmName);
                     }
 
-                    if (removeLic != null)
+                    if (installedLicensePath != null)
                     {
                         // The file chosen above is read back from disk and passed to
                         // UpdateLicenseEnvironment again.
-                        SelriniaLicenseFile license = SelriniaActivation.LoadLicense(removeLic);
+                        SelriniaLicenseFile license = SelriniaActivation.LoadLicense(installedLicensePath);
                         SelriniaActivation.UpdateLicenseEnvironment(responseLicense.PackageAsmName, license);
 
                         _licenseFile = responseLicense;
