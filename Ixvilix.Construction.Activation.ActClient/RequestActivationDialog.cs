@@ -426,7 +426,7 @@ namespace Ixvilix.Construction.Activation.ActClient
                 bool isExist = false;
 
                 string removeLicFile = null;
-                string removeLic2File = null;
+                string removeLicInfoFile = null;
 
                 // SearchLicFile never returns null; either slot may be null when no file was
                 // found.
@@ -434,7 +434,7 @@ namespace Ixvilix.Construction.Activation.ActClient
                 if (licFiles != null)
                 {
                     if (licFiles[0] != null) { removeLicFile = licFiles[0]; isExist = true; }
-                    if (licFiles[1] != null) { removeLic2File = licFiles[1]; isExist = true; }
+                    if (licFiles[1] != null) { removeLicInfoFile = licFiles[1]; isExist = true; }
                 }
 
                 if (isExist)
@@ -443,7 +443,7 @@ namespace Ixvilix.Construction.Activation.ActClient
                     if (result == DialogResult.Yes)
                     {
                         if (removeLicFile != null) { File.Delete(removeLicFile); }
-                        if (removeLic2File != null) { File.Delete(removeLic2File); }
+                        if (removeLicInfoFile != null) { File.Delete(removeLicInfoFile); }
                     }
                 }
                 else
@@ -732,7 +732,7 @@ namespace Ixvilix.Construction.Activation.ActClient
             if (result != DialogResult.OK) return;
 
             string removeLicFile = null;
-            string removeLic2File = null;
+            string removeLicInfoFile = null;
 
             // Both the licence file and its info file are deleted if found. The dialog closes with
             // OK even when no file matched the key.
@@ -740,11 +740,11 @@ namespace Ixvilix.Construction.Activation.ActClient
             if (licFiles != null)
             {
                 if (licFiles[0] != null) removeLicFile = licFiles[0];
-                if (licFiles[1] != null) removeLic2File = licFiles[1];
+                if (licFiles[1] != null) removeLicInfoFile = licFiles[1];
             }
 
             if (removeLicFile != null) { File.Delete(removeLicFile); }
-            if (removeLic2File != null) { File.Delete(removeLic2File); }
+            if (removeLicInfoFile != null) { File.Delete(removeLicInfoFile); }
 
             DialogResult = DialogResult.OK;
         }
