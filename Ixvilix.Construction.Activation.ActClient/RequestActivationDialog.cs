@@ -668,7 +668,7 @@ namespace Ixvilix.Construction.Activation.ActClient
             // Product keys of all installed licences, used by CheckValidity for the duplicate
             // check in New mode.
             List<string> licenseFilePathList = SelriniaActivation.GetLicensePaths();
-            foreach (string hashLicensePath in licenseFilePathList)  licensesList.Add(SelriniaActivation.LoadLicense(hashLicensePath));
+            foreach (string licenseFilePath in licenseFilePathList)  licensesList.Add(SelriniaActivation.LoadLicense(licenseFilePath));
             _productKeyCodeList = licensesList.Select(row => row.ProductKeyCode).ToArray();
         }
 
