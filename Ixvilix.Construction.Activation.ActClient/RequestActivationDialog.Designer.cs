@@ -27,7 +27,7 @@ namespace Ixvilix.Construction.Activation.ActClient
         /// </summary>
         private void InitializeComponent()
         {
-            this.lblFolderName = new Ixvilix.Construction.Windows.Controls.SelriniaLabel();
+            this.lblProductKeyCode = new Ixvilix.Construction.Windows.Controls.SelriniaLabel();
             this.btnCancel = new Ixvilix.Construction.Windows.Controls.SelriniaButton();
             this.btnApplicate = new Ixvilix.Construction.Windows.Controls.SelriniaButton();
             this.lblMessage = new Ixvilix.Construction.Windows.Controls.SelriniaLabel();
@@ -74,16 +74,16 @@ namespace Ixvilix.Construction.Activation.ActClient
             ((System.ComponentModel.ISupportInitialize)(this.txtPackageName)).BeginInit();
             this.SuspendLayout();
             // 
-            // lblFolderName
+            // lblProductKeyCode
             // 
-            this.lblFolderName.BackColor = System.Drawing.Color.RoyalBlue;
-            this.lblFolderName.Font = new System.Drawing.Font("MS UI Gothic", 10.5F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
-            this.lblFolderName.ForeColor = System.Drawing.Color.White;
-            this.lblFolderName.Location = new System.Drawing.Point(12, 20);
-            this.lblFolderName.Name = "lblFolderName";
-            this.lblFolderName.Size = new System.Drawing.Size(108, 24);
-            this.lblFolderName.TabIndex = 0;
-            this.lblFolderName.Value = "プロダクトキー";
+            this.lblProductKeyCode.BackColor = System.Drawing.Color.RoyalBlue;
+            this.lblProductKeyCode.Font = new System.Drawing.Font("MS UI Gothic", 10.5F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.lblProductKeyCode.ForeColor = System.Drawing.Color.White;
+            this.lblProductKeyCode.Location = new System.Drawing.Point(12, 20);
+            this.lblProductKeyCode.Name = "lblProductKeyCode";
+            this.lblProductKeyCode.Size = new System.Drawing.Size(108, 24);
+            this.lblProductKeyCode.TabIndex = 0;
+            this.lblProductKeyCode.Value = "プロダクトキー";
             // 
             // btnCancel
             // 
@@ -337,7 +337,7 @@ namespace Ixvilix.Construction.Activation.ActClient
             this.selriniaGroupBox2.Controls.Add(this.selriniaLabel3);
             this.selriniaGroupBox2.Controls.Add(this.txtPackageName);
             this.selriniaGroupBox2.Controls.Add(this.selriniaLabel2);
-            this.selriniaGroupBox2.Controls.Add(this.lblFolderName);
+            this.selriniaGroupBox2.Controls.Add(this.lblProductKeyCode);
             this.selriniaGroupBox2.Font = new System.Drawing.Font("MS UI Gothic", 10.5F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.selriniaGroupBox2.ForeColor = System.Drawing.Color.Green;
             this.selriniaGroupBox2.Location = new System.Drawing.Point(12, 48);
@@ -537,7 +537,7 @@ namespace Ixvilix.Construction.Activation.ActClient
 
         #endregion
 
-        private Ixvilix.Construction.Windows.Controls.SelriniaLabel lblFolderName;
+        private Ixvilix.Construction.Windows.Controls.SelriniaLabel lblProductKeyCode;
         private Ixvilix.Construction.Windows.Controls.SelriniaButton btnCancel;
         private Ixvilix.Construction.Windows.Controls.SelriniaButton btnApplicate;
         private Ixvilix.Construction.Windows.Controls.SelriniaLabel lblMessage;
