@@ -201,7 +201,7 @@ namespace Ixvilix.Construction.Activation.ActClient {
 				EndpointAddress endpointAddress = new EndpointAddress(new Uri(this.txtSiteUri.Value));
 				// Uses the values on screen rather than the saved profile, so a connection can be
 				// tested before pressing OK.
-				var binding = AppSettingsClient.ProFile.Apps.GetBinding((int?)this.rdoProxyType.Value, this.txtProxyServerName.Value, (int?)this.numProxyPortNo.Value);
+				var binding = AppSettingsClient.ProFile.Apps.GetBinding(this.rdoProxyType.Value, this.txtProxyServerName.Value, (int?)this.numProxyPortNo.Value);
 				ActivationService1SoapClient proxy = new ActivationService1SoapClient(binding, endpointAddress);
 
 				// ServicePointManager.Expect100Continue is process-wide, so this setting stays for
