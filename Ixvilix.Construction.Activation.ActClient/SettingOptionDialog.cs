@@ -202,7 +202,7 @@ namespace Ixvilix.Construction.Activation.ActClient {
 				// Uses the values on screen rather than the saved profile, so a connection can be
 				// tested before pressing OK.
 				var binding = AppSettingsClient.ProFile.Apps.GetBinding(this.rdoProxyType.Value, this.txtProxyServerName.Value, (int?)this.numProxyPortNo.Value);
-				ActivationService1SoapClient proxy = new ActivationService1SoapClient(binding, endpointAddress);
+				ActivationService1SoapClient client = new ActivationService1SoapClient(binding, endpointAddress);
 
 				// ServicePointManager.Expect100Continue is process-wide, so this setting stays for
 				// all later HTTP requests, even if the dialog is cancelled.
@@ -213,7 +213,7 @@ namespace Ixvilix.Construction.Activation.ActClient {
 					System.Net.ServicePointManager.Expect100Continue = true;
 				}
 				var request = new GetServerTimeRequest();
-				var response = proxy.GetServerTime(request);
+				var response = client.GetServerTime(request);
 				serverTime = response.GetServerTimeResult;
 			} catch (Exception ex) {
 				isException = true;
