@@ -212,8 +212,7 @@ namespace Ixvilix.Construction.Activation.ActClient {
 				else {
 					System.Net.ServicePointManager.Expect100Continue = true;
 				}
-				var request = new GetServerTimeRequest();
-				var response = client.GetServerTime(request);
+				var response = client.GetServerTime(new GetServerTimeRequest());
 				serverTime = response.GetServerTimeResult;
 			} catch (Exception ex) {
 				isException = true;
