@@ -140,16 +140,16 @@ namespace Ixvilix.Construction.Activation.ActClient
 			try
 			{
 				// Seconds. The same 30-second limit applies to opening, sending and receiving.
-				int to = 30;
+				int timeoutSeconds = 30;
 				System.ServiceModel.EndpointAddress endpoint = new System.ServiceModel.EndpointAddress(
 					new Uri(AppSettingsClient.ProFile.Apps.SiteUriString));
 				System.ServiceModel.BasicHttpBinding binding = AppSettingsClient.ProFile.Apps.GetBinding(
 					AppSettingsClient.ProFile.Proxy.ProxyType,
 					AppSettingsClient.ProFile.Proxy.ServerName,
 					AppSettingsClient.ProFile.Proxy.PortNo);
-				binding.OpenTimeout = new System.TimeSpan(0, 0, to);
-				binding.SendTimeout = new System.TimeSpan(0, 0, to);
-				binding.ReceiveTimeout = new System.TimeSpan(0, 0, to);
+				binding.OpenTimeout = new System.TimeSpan(0, 0, timeoutSeconds);
+				binding.SendTimeout = new System.TimeSpan(0, 0, timeoutSeconds);
+				binding.ReceiveTimeout = new System.TimeSpan(0, 0, timeoutSeconds);
 				Ixvilix.Construction.Activation.ActClient.ActServer.ActivationService1SoapClient activationService1Client
 					= new Ixvilix.Construction.Activation.ActClient.ActServer.ActivationService1SoapClient(
 					binding, endpoint);
