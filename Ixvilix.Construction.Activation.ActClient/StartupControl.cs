@@ -168,12 +168,9 @@ namespace Ixvilix.Construction.Activation.ActClient
 					System.Net.ServicePointManager.Expect100Continue = true;
 				}
 
-				Ixvilix.Construction.Activation.ActClient.ActServer.GetServerTimeRequest
-					getServerTimeRequest = new Ixvilix.Construction.Activation.ActClient.ActServer.GetServerTimeRequest();
-
 				Ixvilix.Construction.Activation.ActClient.ActServer.GetServerTimeResponse
 					getServerTimeResponse = activationService1Client.GetServerTime(
-					getServerTimeRequest);
+					new Ixvilix.Construction.Activation.ActClient.ActServer.GetServerTimeRequest());
 				DateTime? serverTime = getServerTimeResponse.GetServerTimeResult;
 			}
 			catch (Exception ex)
