@@ -470,8 +470,8 @@ namespace Ixvilix.Construction.Windows.Controls
         /// </summary>
         protected override Point ScrollToControl(Control activeControl)
         {
-            // For SelriniaSheet and SelriniaTabControl, the current scroll position is returned, so focusing
-            // them does not make the form jump.
+            // For SelriniaTabControl, the current scroll position is returned, so focusing it does not
+            // make the form jump.
             if (activeControl is SelriniaTabControl)
             {
                 return this.AutoScrollPosition;
