@@ -127,33 +127,33 @@ namespace Ixvilix.Construction.Systems.Utility
             float tmpD = tmpH - tmpI;
 
             // 彩度や明度から導き出される適当な中間値
-            float tmp1;
+            float chroma;
             if (l < 0.5f)
             {
-                // tmp1 is the chroma. For l = 0.25 and s = 1 it is 0.5, so tmp2, the minimum
-                // channel, is 0 and tmp3, the maximum, is 0.5.
-                tmp1 = 2f * s * l;
+                // For l = 0.25 and s = 1 the chroma is 0.5, so the minimum channel is 0 and the
+                // maximum is 0.5.
+                chroma = 2f * s * l;
             }
             else
             {
-                tmp1 = 2f * s * (1 - l);
+                chroma = 2f * s * (1 - l);
             }
 
             // 明度からある程度の係数を差し引いた値
-            float tmp2 = l - (tmp1 / 2f);
+            float minimum = l - (chroma / 2f);
 
             // 色相値によって参照する R, G, B の算出元が異なるので計算しておく
-            float tmp3 = tmp1 + tmp2;
-            float tmp4;
+            float maximum = chroma + minimum;
+            float middle;
             // Within even sectors the middle channel rises with hue, and within odd sectors it
             // falls, so the sign of the offset flips.
             if ((tmpI % 2) == 0)
             {
-                tmp4 = l + (tmp1 * (tmpD - 0.5f));
+                middle = l + (chroma * (tmpD - 0.5f));
             }
             else
             {
-                tmp4 = l - (tmp1 * (tmpD - 0.5f));
+                middle = l - (chroma * (tmpD - 0.5f));
             }
 
             // 色相値による参照元の設定
@@ -161,39 +161,39 @@ namespace Ixvilix.Construction.Systems.Utility
             {
                 case 0:
                     // 原色 : 赤 → 緑
-                    Rd = tmp3;
-                    Gd = tmp4;
-                    Bd = tmp2;
+                    Rd = maximum;
+                    Gd = middle;
+                    Bd = minimum;
                     break;
                 case 1:
                     // 原色 : 黄緑
-                    Rd = tmp4;
-                    Gd = tmp3;
-                    Bd = tmp2;
+                    Rd = middle;
+                    Gd = maximum;
+                    Bd = minimum;
                     break;
                 case 2:
                     // 原色 : 緑 → 青
-                    Rd = tmp2;
-                    Gd = tmp3;
-                    Bd = tmp4;
+                    Rd = minimum;
+                    Gd = maximum;
+                    Bd = middle;
                     break;
                 case 3:
                     // 原色 : 水色
-                    Rd = tmp2;
-                    Gd = tmp4;
-                    Bd = tmp3;
+                    Rd = minimum;
+                    Gd = middle;
+                    Bd = maximum;
                     break;
                 case 4:
                     // 原色 : 青 → 赤
-                    Rd = tmp4;
-                    Gd = tmp2;
-                    Bd = tmp3;
+                    Rd = middle;
+                    Gd = minimum;
+                    Bd = maximum;
                     break;
                 case 5:
                     // 原色 : 赤紫
-                    Rd = tmp3;
-                    Gd = tmp2;
-                    Bd = tmp4;
+                    Rd = maximum;
+                    Gd = minimum;
+                    Bd = middle;
                     break;
                 // Because h is checked to be below 360, tmpI stays in 0 to 5 and this branch is
                 // not reached.
