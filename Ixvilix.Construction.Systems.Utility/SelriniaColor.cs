@@ -118,13 +118,13 @@ namespace Ixvilix.Construction.Systems.Utility
             float Rd, Gd, Bd; // R, G, B の前段階の値
 
             // 色相値を 0 以上 6 未満にする
-            float tmpH = h / 60f;
+            float scaledHue = h / 60f;
 
             // 少数以下を切り捨てたもの
-            int tmpI = (int)System.Math.Floor(tmpH);
+            int sector = (int)System.Math.Floor(scaledHue);
 
             // 少数の部分
-            float tmpD = tmpH - tmpI;
+            float sectorFraction = scaledHue - sector;
 
             // 彩度や明度から導き出される適当な中間値
             float chroma;
@@ -147,17 +147,17 @@ namespace Ixvilix.Construction.Systems.Utility
             float middle;
             // Within even sectors the middle channel rises with hue, and within odd sectors it
             // falls, so the sign of the offset flips.
-            if ((tmpI % 2) == 0)
+            if ((sector % 2) == 0)
             {
-                middle = l + (chroma * (tmpD - 0.5f));
+                middle = l + (chroma * (sectorFraction - 0.5f));
             }
             else
             {
-                middle = l - (chroma * (tmpD - 0.5f));
+                middle = l - (chroma * (sectorFraction - 0.5f));
             }
 
             // 色相値による参照元の設定
-            switch (tmpI)
+            switch (sector)
             {
                 case 0:
                     // 原色 : 赤 → 緑
@@ -195,7 +195,7 @@ namespace Ixvilix.Construction.Systems.Utility
                     Gd = minimum;
                     Bd = middle;
                     break;
-                // Because h is checked to be below 360, tmpI stays in 0 to 5 and this branch is
+                // Because h is checked to be below 360, sector stays in 0 to 5 and this branch is
                 // not reached.
                 default:
                     // 通常到達することはないが例外を発生させる
