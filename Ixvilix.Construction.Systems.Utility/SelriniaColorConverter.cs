@@ -113,7 +113,6 @@ namespace Ixvilix.Construction.Systems.Utility
     float g = 0f;
     float b = 0f;
     int i=0;
-    int j=0;
     float f=0;
     
     r = (v);
@@ -127,8 +126,7 @@ namespace Ixvilix.Construction.Systems.Utility
            // like sector 0 (red).
            i = (int)h;
        f = (h-i);
-       j=i;
-       switch(j)
+       switch(i)
            {
        case 0:
         g = g*(1-s*(1-f));
