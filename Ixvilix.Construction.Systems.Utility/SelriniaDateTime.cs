@@ -333,7 +333,7 @@ namespace Ixvilix.Construction.Systems.Utility
             DateTime? result = null;
 
             // 時間計算開始時刻と計算対象時間があるとき
-            if (timeFormatType == 1) // time_format_type=1なら、単純な計算であるので
+            if (timeFormatType == TimeFormatType.Notation24) // time_format_type=1なら、単純な計算であるので
             {
                 if (origin.HasValue == true && hours.HasValue == true && minutes.HasValue == true)
                 {
@@ -341,7 +341,7 @@ namespace Ixvilix.Construction.Systems.Utility
                 }
             }
             // time_format_type=2なら、dayStartHourを基準として、それより前の時間は翌日の時刻として扱う
-            else if (timeFormatType == 2)
+            else if (timeFormatType == TimeFormatType.Notation00)
             {
                 if (origin.HasValue == true && hours.HasValue == true && minutes.HasValue == true)
                 {
@@ -371,7 +371,7 @@ namespace Ixvilix.Construction.Systems.Utility
             int?[] result = new int?[2] { null, null };
 
             // 時刻に時分形態自体があるとき
-            if (timeFormatType == 1)
+            if (timeFormatType == TimeFormatType.Notation24)
             {
                 if (origin.HasValue == true && targetTime.HasValue == true)
                 {
@@ -386,7 +386,7 @@ namespace Ixvilix.Construction.Systems.Utility
                 }
             }
             // 時刻の時分をそのまま使用するとき
-            else if (timeFormatType == 2)
+            else if (timeFormatType == TimeFormatType.Notation00)
             {
                 if (targetTime.HasValue == true)
                 {
@@ -410,7 +410,7 @@ namespace Ixvilix.Construction.Systems.Utility
             string result = null;
 
             // 時刻に時分形態自体があるとき
-            if (timeFormatType == 1)
+            if (timeFormatType == TimeFormatType.Notation24)
             {
                 int?[] spanString = SelriniaDateTime.GetTimeSpanInt32(origin, targetTime, timeFormatType);
 
@@ -420,7 +420,7 @@ namespace Ixvilix.Construction.Systems.Utility
                 }
             }
             // 時刻の時分をそのまま使用するとき
-            else if (timeFormatType == 2)
+            else if (timeFormatType == TimeFormatType.Notation00)
             {
                 if (targetTime.HasValue == true)
                 {
