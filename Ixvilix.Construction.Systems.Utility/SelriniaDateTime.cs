@@ -412,11 +412,11 @@ namespace Ixvilix.Construction.Systems.Utility
             // 時刻に時分形態自体があるとき
             if (timeFormatType == TimeFormatType.Notation24)
             {
-                int?[] spanString = SelriniaDateTime.GetTimeSpanInt32(origin, targetTime, timeFormatType);
+                int?[] span = SelriniaDateTime.GetTimeSpanInt32(origin, targetTime, timeFormatType);
 
-                if (spanString[0].HasValue == true && spanString[1].HasValue == true)
+                if (span[0].HasValue == true && span[1].HasValue == true)
                 {
-                    result = SelriniaString.Format("{0:0}:{1:00}", spanString[0], spanString[1]);
+                    result = SelriniaString.Format("{0:0}:{1:00}", span[0], span[1]);
                 }
             }
             // 時刻の時分をそのまま使用するとき
