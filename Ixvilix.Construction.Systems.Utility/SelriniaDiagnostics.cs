@@ -447,12 +447,12 @@ namespace Ixvilix.Construction.Systems.Utility
                     throw new ArgumentException("ServiceStatusにサポートされていない値が設定されました。");
             }
 
-            ServiceController scMysql = new ServiceController(serviceName);
+            ServiceController serviceController = new ServiceController(serviceName);
             // timeOut is in seconds, one poll per second; zero or a negative value never polls and
             // returns false.
             for (int count = 0; count < timeOut; count++)
             {
-                if (scMysql.Status == statusTarget)
+                if (serviceController.Status == statusTarget)
                 {
                     isCancel = true;
                     break;
@@ -460,9 +460,9 @@ namespace Ixvilix.Construction.Systems.Utility
                 Thread.Sleep(1000);
                 // Status is cached by ServiceController, so Refresh is needed before the next
                 // comparison to see a new state.
-                scMysql.Refresh();
+                serviceController.Refresh();
             }
-            scMysql.Dispose();
+            serviceController.Dispose();
 
             return isCancel;
         }
@@ -476,7 +476,7 @@ namespace Ixvilix.Construction.Systems.Utility
         /// <returns>指定した状態になった場合、true を返す</returns>
         public static bool ChangeServiceStatus(string serviceName, ServiceStatus targetStatus, int timeOut)
         {
-            ServiceController scMysql = new ServiceController(serviceName);
+            ServiceController serviceController = new ServiceController(serviceName);
 
             // A one-second check skips the control call when the service is already in the wanted
             // state, since Start on a running service throws.
@@ -488,13 +488,13 @@ namespace Ixvilix.Construction.Systems.Utility
             switch (targetStatus)
             {
                 case ServiceStatus.Running:
-                    scMysql.Start();
+                    serviceController.Start();
                     break;
                 case ServiceStatus.Stoped:
-                    scMysql.Stop();
+                    serviceController.Stop();
                     break;
                 case ServiceStatus.Paused:
-                    scMysql.Pause();
+                    serviceController.Pause();
                     break;
             }
 
