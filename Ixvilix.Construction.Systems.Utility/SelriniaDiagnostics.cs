@@ -430,7 +430,7 @@ namespace Ixvilix.Construction.Systems.Utility
         /// <returns>指定した状態になった場合、true を返す</returns>
         public static bool CheckServiceStatus(string serviceName, ServiceStatus checkStatus, int timeOut)
         {
-            bool isCancel = false;
+            bool isReached = false;
             ServiceControllerStatus statusTarget = ServiceControllerStatus.Running;
             switch (checkStatus)
             {
@@ -454,7 +454,7 @@ namespace Ixvilix.Construction.Systems.Utility
             {
                 if (serviceController.Status == statusTarget)
                 {
-                    isCancel = true;
+                    isReached = true;
                     break;
                 }
                 Thread.Sleep(1000);
@@ -464,7 +464,7 @@ namespace Ixvilix.Construction.Systems.Utility
             }
             serviceController.Dispose();
 
-            return isCancel;
+            return isReached;
         }
 
         /// <summary>
