@@ -767,7 +767,7 @@ namespace Ixvilix.Construction.Systems.Utility
         {
             List<List<string>> returnInfo = new List<List<string>>();
 
-            DirectoryEntry objUser = null;
+            DirectoryEntry domainEntry = null;
             // Appends one property's value, or "" when it is absent, so every row keeps the same
             // column positions.
             Func<DirectoryEntry, string, List<string>, List<string>> PushUserInfo = (entry, property, targetList) =>
@@ -808,9 +808,9 @@ namespace Ixvilix.Construction.Systems.Utility
 
                 }
 
-                objUser = new DirectoryEntry(domains[index]); // LOCAL MACHINEドメインのユーザ取得
+                domainEntry = new DirectoryEntry(domains[index]); // LOCAL MACHINEドメインのユーザ取得
 
-                foreach (DirectoryEntry item in objUser.Children)
+                foreach (DirectoryEntry item in domainEntry.Children)
                 {
                     // Only User and Group entries are kept; services, computers and other schema
                     // classes are skipped.
@@ -877,7 +877,7 @@ namespace Ixvilix.Construction.Systems.Utility
             }
 
             // Only the entry from the last pass is disposed here.
-            objUser.Dispose();
+            domainEntry.Dispose();
             return returnInfo;
         }
 
