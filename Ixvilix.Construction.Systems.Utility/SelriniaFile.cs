@@ -311,7 +311,7 @@ namespace Ixvilix.Construction.Systems.Utility {
 				}
 			}
 
-			int hankakuKanaCount = 0;
+			int utf8ByteCount = 0;
 
 			// BOMが有りUTF8とそれ以外のUTF8BOMの簡単な判別・抽出
 			bool bom = false;
@@ -331,16 +331,16 @@ namespace Ixvilix.Construction.Systems.Utility {
 			for (int i = 0; i < checkBytes.Length - 1; i++) {
 				// UTF8判別
 				if (checkBytes[i] >= 0xc0 && checkBytes[i] <= 0xdf && checkBytes[i + 1] >= 0x80 && checkBytes[i + 1] <= 0xbf) {
-					hankakuKanaCount += 2;
+					utf8ByteCount += 2;
 					++i;
 				} else if (i < length - 2 && checkBytes[i] >= 0xe0 && checkBytes[i] <= 0xef && checkBytes[i + 1] >= 0x80 && checkBytes[i + 1] <= 0xbf && checkBytes[i + 2] >= 0x80 && checkBytes[i + 2] <= 0xbf) {
 					// 3バイトの文字は概ね日本人の漢字なのでシフトJISの2バイト文字より重み付けしておく
-					hankakuKanaCount += 3;
+					utf8ByteCount += 3;
 					i += 2;
 				}
 			}
 
-			int sjisHankakuKanaCount = 0;
+			int sjisByteCount = 0;
 
 			// シフトJIS判別
 			for (int i = 0; i < checkBytes.Length - 1; i++) {
@@ -348,38 +348,38 @@ namespace Ixvilix.Construction.Systems.Utility {
 				if ((checkBytes[i] >= 0x81 && checkBytes[i] <= 0x9f) || (checkBytes[i] >= 0xe0 && checkBytes[i] <= 0xfc)) {
 					// S-JIS 2nd判別
 					if ((checkBytes[i + 1] >= 0x40 && checkBytes[i + 1] <= 0x7e) || (checkBytes[i + 1] >= 0x80 && checkBytes[i + 1] <= 0xfc)) {
-						sjisHankakuKanaCount += 2;
+						sjisByteCount += 2;
 						i += 1;
 					}
 				}
 			}
 
-			int eucHankakuKanaCount = 0;
+			int eucByteCount = 0;
 
 			// EUC判別
 			for (int i = 0; i < checkBytes.Length - 1; i++) {
 				// EUC1バイト目
 				if (checkBytes[i] >= 0xa1 && checkBytes[i] <= 0xfe && checkBytes[i + 1] >= 0xa1 && checkBytes[i + 1] <= 0xfe) {
 					// 2バイト
-					eucHankakuKanaCount += 2;
+					eucByteCount += 2;
 					i += 1;
 				} else if (checkBytes[i] == 0x8e && checkBytes[i + 1] >= 0xa1 && checkBytes[i + 1] <= 0xdf) {
 					// 1バイトカタカナの場合
-					eucHankakuKanaCount += 2;
+					eucByteCount += 2;
 					i += 1;
 				} else if (i < length - 2 && checkBytes[i] == 0x8f && checkBytes[i + 1] >= 0xa1 && checkBytes[i + 1] <= 0xfe && checkBytes[i + 2] >= 0xa1 && checkBytes[i + 2] <= 0xfe) {
 					// 補助漢字1
-					eucHankakuKanaCount += 3;
+					eucByteCount += 3;
 					i += 2;
 				}
 			}
 
 			// Pure ASCII text matches none of the scans and gives null.
-			if ((hankakuKanaCount == 0) && (eucHankakuKanaCount == 0) && (sjisHankakuKanaCount == 0)) {
+			if ((utf8ByteCount == 0) && (eucByteCount == 0) && (sjisByteCount == 0)) {
 				return null;
-			} else if (hankakuKanaCount > sjisHankakuKanaCount && hankakuKanaCount > eucHankakuKanaCount) {
+			} else if (utf8ByteCount > sjisByteCount && utf8ByteCount > eucByteCount) {
 				return new UTF8Encoding(bom);
-			} else if (eucHankakuKanaCount > sjisHankakuKanaCount) {
+			} else if (eucByteCount > sjisByteCount) {
 				return Encoding.GetEncoding("euc-jp");
 			} else {
 				return Encoding.GetEncoding("shift_jis");
