@@ -117,11 +117,11 @@ namespace Ixvilix.Construction.Systems.Utility
 
             // key and value are hashed as their UTF-8 bytes; a null key stays null, which only the
             // keyed (MAC) types refuse.
-            byte[] cryptedValue = GetHash(hashType, key == null ? null : Encoding.UTF8.GetBytes(key), Encoding.UTF8.GetBytes(value));
+            byte[] hashValue = GetHash(hashType, key == null ? null : Encoding.UTF8.GetBytes(key), Encoding.UTF8.GetBytes(value));
 
             // Gives lowercase hex without separators; e.g. bytes 0A-FF give "0aff", so MD5 gives
             // 32 characters and SHA-512 gives 128.
-            return BitConverter.ToString(cryptedValue).ToLower().Replace("-", "");
+            return BitConverter.ToString(hashValue).ToLower().Replace("-", "");
         }
 
         /// <summary>
