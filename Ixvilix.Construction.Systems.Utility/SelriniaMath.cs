@@ -28,10 +28,10 @@ namespace Ixvilix.Construction.Systems.Utility
                 // Math.Pow works in double, so the scale factor is exact only while
                 // 10^precisionDigit fits in a double and in decimal; a negative precisionDigit
                 // gives 0.1, 0.01 and so on, which moves rounding to the tens or hundreds place.
-                decimal quotient = (decimal)Math.Pow(10, precisionDigit);
+                decimal scale = (decimal)Math.Pow(10, precisionDigit);
 
                 // 指定した桁まで表現できるように小数点を移動する
-                ret = value * quotient;
+                ret = value * scale;
 
                 // 少数処理
                 // 0 以上は切り上げ、0 未満は切り捨て
@@ -50,7 +50,7 @@ namespace Ixvilix.Construction.Systems.Utility
                 }
 
                 // 小数点を戻す
-                ret = ret / quotient;
+                ret = ret / scale;
             }
 
             return ret;
@@ -68,15 +68,15 @@ namespace Ixvilix.Construction.Systems.Utility
 
             if (value.HasValue)
             {
-                decimal quotient = (decimal)Math.Pow(10, precisionDigit);
+                decimal scale = (decimal)Math.Pow(10, precisionDigit);
 
                 // 指定した桁まで表現できるように小数点を移動する
-                ret = value * quotient;
+                ret = value * scale;
 
                 // Truncation moves toward zero for both signs: 1.239 at 2 digits gives 1.23, and
                 // -1.239 gives -1.23.
                 ret = Math.Truncate(ret.Value);
-                ret = ret / quotient;
+                ret = ret / scale;
             }
 
             return ret;
@@ -94,15 +94,15 @@ namespace Ixvilix.Construction.Systems.Utility
 
             if (value.HasValue)
             {
-                decimal quotient = (decimal)Math.Pow(10, precisionDigit);
+                decimal scale = (decimal)Math.Pow(10, precisionDigit);
 
                 // 指定した桁まで表現できるように小数点を移動する
-                ret = value * quotient;
+                ret = value * scale;
 
                 // AwayFromZero rounds halves like conventional rounding rather than to even: 2.345
                 // at 2 digits gives 2.35, and -2.345 gives -2.35.
                 ret = Math.Round(ret.Value, MidpointRounding.AwayFromZero);
-                ret = ret / quotient;
+                ret = ret / scale;
             }
 
             return ret;
