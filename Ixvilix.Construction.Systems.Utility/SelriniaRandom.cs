@@ -90,11 +90,11 @@ namespace Ixvilix.Construction.Systems.Utility
         public static decimal GetFraction(int precisionDigit)
         {
             decimal ret = 0;
-            decimal quotient = (decimal)Math.Pow(10, precisionDigit);
+            decimal scale = (decimal)Math.Pow(10, precisionDigit);
             // For precisionDigit 2, the bounds are ±0.05, which is half a unit of the place after
             // the second decimal.
-            decimal halfFractionMin = -5 / quotient;
-            decimal halfFractionMax = 5 / quotient;
+            decimal halfFractionMin = -5 / scale;
+            decimal halfFractionMax = 5 / scale;
 
             // Both bounds are non-null, so Value never throws here.
             ret = GetByBound(halfFractionMin, halfFractionMax).Value;
