@@ -589,7 +589,7 @@ namespace Ixvilix.Construction.Systems.Utility {
 					}
 				}
 
-				// Both decimal points are located so that firstZero (spaces, despite its name)
+				// Both decimal points are located so that integerPadding (spaces)
 				// lines up the integer part with the format.
 				int formatDecimalPoint = format.IndexOf(".");
 				int valueDecimalPoint = result.IndexOf(".");
@@ -599,26 +599,26 @@ namespace Ixvilix.Construction.Systems.Utility {
 				if (valueDecimalPoint == -1) {
 					valueDecimalPoint = result.Length;
 				}
-				string firstZero = "";
-				string lastZero = "";
+				string integerPadding = "";
+				string fractionPadding = "";
 				if (formatDecimalPoint > valueDecimalPoint) {
-					firstZero = string.Empty.PadLeft(formatDecimalPoint - valueDecimalPoint);
+					integerPadding = string.Empty.PadLeft(formatDecimalPoint - valueDecimalPoint);
 				}
-				// lastZero fills the rest of format.Length after firstZero is counted.
-				lastZero = string.Empty.PadLeft(format.Length - result.Length - firstZero.Length);
+				// fractionPadding fills the rest of format.Length after integerPadding is counted.
+				fractionPadding = string.Empty.PadLeft(format.Length - result.Length - integerPadding.Length);
 				switch (padMode) {
 					case PadMode.None:
 						break;
 					case PadMode.Auto:
 						// Auto aligns on the decimal point: spaces go before the integer part and
 						// after the fraction.
-						result = firstZero + result + lastZero;
+						result = integerPadding + result + fractionPadding;
 						break;
 					case PadMode.Left:
-						result = firstZero + lastZero + result;
+						result = integerPadding + fractionPadding + result;
 						break;
 					case PadMode.Right:
-						result = result + firstZero + lastZero;
+						result = result + integerPadding + fractionPadding;
 						break;
 				}
 			}
