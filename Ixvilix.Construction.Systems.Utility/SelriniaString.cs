@@ -546,7 +546,7 @@ namespace Ixvilix.Construction.Systems.Utility {
 					// on unparsable text.
 					decimal tenNumber = Convert.ToDecimal(GetNumberString(SubstringValue), SelriniaCultureInfo.Culture);
 					bool isDecimalPoint = false;
-					int precisionDigits = 0, decimalDigits = 0;
+					int integerDigits = 0, decimalDigits = 0;
 					// Digit placeholders ('0' or '#') before the point count as integer digits and
 					// those after it as decimal digits; any other format character is ignored.
 					for (int i = 0; i < format.Length; i++) {
@@ -558,7 +558,7 @@ namespace Ixvilix.Construction.Systems.Utility {
 							case "0":
 							case "#":
 								if (!isDecimalPoint) {
-									precisionDigits++;
+									integerDigits++;
 									break;
 								} else if (isDecimalPoint == true) {
 									decimalDigits++;
@@ -569,12 +569,12 @@ namespace Ixvilix.Construction.Systems.Utility {
 
 					// For a negative value, one integer position is given up to make room for the
 					// minus sign.
-					if (Math.Sign(tenNumber) == -1 && precisionDigits >= 1) {
-						precisionDigits -= 1;
+					if (Math.Sign(tenNumber) == -1 && integerDigits >= 1) {
+						integerDigits -= 1;
 					}
-					decimal coefficient = (decimal)Math.Pow(10, precisionDigits);
+					decimal coefficient = (decimal)Math.Pow(10, integerDigits);
 					// The higher integer digits are removed by truncation, keeping only
-					// precisionDigits. Example: 12345.678 with "##0.00" keeps 345.678.
+					// integerDigits. Example: 12345.678 with "##0.00" keeps 345.678.
 					tenNumber -= Math.Truncate(tenNumber / coefficient) * coefficient;
 					coefficient = (decimal)Math.Pow(10, decimalDigits);
 					// Extra decimals are truncated, not rounded. Example: 345.678 with 2 decimals
