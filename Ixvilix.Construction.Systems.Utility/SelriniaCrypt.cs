@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Linq;
 using System.Text;
 using System.IO;
 using System.Security.Cryptography;
